@@ -40,8 +40,9 @@ internal partial class Module1
 	[FixedAddressValueType]
 	internal static c.Progress thirdStageProgress;
 
+	// This field and __onexitbegin_app_domain are void*: Mono aborts on a pointer to a function pointer.
 	[FixedAddressValueType]
-	internal unsafe static delegate*<void>* __onexitend_app_domain;
+	internal unsafe static void* __onexitend_app_domain;
 
 	[FixedAddressValueType]
 	internal unsafe static void* lockHandle;
@@ -53,7 +54,7 @@ internal partial class Module1
 	internal static ulong __exit_list_size_app_domain;
 
 	[FixedAddressValueType]
-	internal unsafe static delegate*<void>* __onexitbegin_app_domain;
+	internal unsafe static void* __onexitbegin_app_domain;
 
 	[SuppressUnmanagedCodeSecurity]
 	[SecurityCritical]
@@ -308,7 +309,7 @@ internal partial class Module1
 	internal unsafe static extern void ReleaseFloatPtr(GenApiLib.gf* self);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyStdResource(std.gl* self);
 
@@ -531,27 +532,27 @@ internal partial class Module1
 	internal unsafe static extern HelperInternal.ka.Buffer* DestroyBuffer(HelperInternal.ka.Buffer* self);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int _ltoa_s(int value, sbyte* buffer, ulong size, int radix);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern GenICamLib.gcstring* GcStringVectorIteratorDereference(GenICamLib.gcstring_vector.iterator* self);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern GenICamLib.gcstring_vector.iterator* GcStringVectorIteratorAdvance(GenICamLib.gcstring_vector.iterator* self);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyGcStringVector(GenICamLib.gcstring_vector* self);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern GenICamLib.gcstring_vector* ConstructGcStringVector(GenICamLib.gcstring_vector* self);
 
@@ -560,43 +561,43 @@ internal partial class Module1
 	internal unsafe static extern void* AllocateMemory(ulong size);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool CompareGcStringVectorIterators(GenICamLib.gcstring_vector.const_iterator* self, GenICamLib.gcstring_vector.const_iterator* other);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyGcString(GenICamLib.gcstring* self);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern GenICamLib.gcstring* ConstructGcString(GenICamLib.gcstring* self, sbyte* text);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __CxxUnregisterExceptionObject(void* exceptionObject, int rethrow);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern int __CxxQueryExceptionSize();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __CxxDetectRethrow(void* exceptionPointers);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __CxxRegisterExceptionObject(void* exceptionPointers, void* storage);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __CxxExceptionFilter(void* exceptionPointers, void* type, int adjectives, void* buildObject);
 
@@ -605,17 +606,17 @@ internal partial class Module1
 	internal unsafe static extern void FreeMemory(void* pointer);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int MultiByteToWideChar(uint codePage, uint flags, sbyte* source, int sourceLength, char* destination, int destinationLength);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int WideCharToMultiByte(uint codePage, uint flags, char* source, int sourceLength, sbyte* destination, int destinationLength, sbyte* defaultChar, int* usedDefaultChar);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void _invalid_parameter_noinfo_noreturn();
 
@@ -624,17 +625,17 @@ internal partial class Module1
 	internal unsafe static extern void* @new(ulong size);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void _CxxThrowException(void* exceptionObject, _s__ThrowInfo* throwInfo);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __ExceptionPtrCopy(void* destination, void* source);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __ExceptionPtrDestroy(void* pointer);
 
@@ -647,17 +648,17 @@ internal partial class Module1
 	internal unsafe static extern void delete(void* pointer, ulong size);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __std_exception_destroy(__std_exception_data* data);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __std_exception_copy(__std_exception_data* source, __std_exception_data* destination);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* memmove(void* destination, void* source, ulong count);
 
@@ -714,17 +715,17 @@ internal partial class Module1
 	internal unsafe static extern void* _getFiberPtrId();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void _cexit();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void Sleep(uint milliseconds);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void abort();
 
@@ -733,22 +734,22 @@ internal partial class Module1
 	internal static extern void __security_init_cookie();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* exceptionPointers);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void** __current_exception_context();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void terminate();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void** __current_exception();
 

@@ -1,0 +1,86 @@
+// The node-map and camera helper types that Module1 uses: the native side owns their layout, so
+// a type that the module only points at is empty.
+namespace GenApi_3_1_Basler_pylon_v5_1
+{
+	internal struct CFloatPtr { }
+	internal struct IBase { }
+	internal struct IBoolean { }
+	internal struct ICommand { }
+	internal struct IEnumeration { }
+	internal struct IFloat { }
+	internal struct IInteger { }
+	internal struct INode { }
+	internal struct IPort { }
+	internal struct IValue { }
+	internal struct cm { }
+	internal struct fp { }
+	internal struct fq { }
+	internal struct fz { }
+	internal struct ga { }
+	internal struct gb { }
+	internal struct gf { }
+	internal struct jn { }
+}
+
+namespace GenICam_3_1_Basler_pylon_v5_1
+{
+	internal struct fl { }
+	internal struct gcstring { }
+	internal struct gcstring_vector
+	{
+		internal struct iterator { }
+		internal struct const_iterator { }
+	}
+}
+
+namespace GenTLConsumerImplHelper
+{
+	internal struct BufferAllocator { }
+	internal struct CBlazeCamera { }
+	internal struct CameraInfo { }
+	internal struct CameraList { }
+	internal struct GrabResult
+	{
+		internal enum GrabResultStatus
+		{
+			Ok,
+			Failed,
+			Timeout,
+			Stopped
+		}
+	}
+	internal struct HeapAllocator { }
+	internal struct PartInfo { }
+	internal struct aa
+	{
+		internal struct __l2
+		{
+			internal struct Match { }
+		}
+	}
+	internal struct ft { }
+	internal struct hx { }
+	internal struct v
+	{
+		internal struct __l2
+		{
+			internal struct Comparer { }
+		}
+	}
+}
+
+namespace GenTLConsumerImplHelper.Internal
+{
+	internal struct CDynamicLib { }
+	internal struct jp { }
+	internal struct ka
+	{
+		internal struct Buffer { }
+	}
+	internal struct ki { }
+}
+
+namespace Native
+{
+	internal struct CBlazeCameraEx { }
+}

@@ -1,0 +1,218 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+internal partial class Module1
+{
+	[FixedAddressValueType]
+	internal static int azm;
+
+	[FixedAddressValueType]
+	internal static bool azl;
+
+	[FixedAddressValueType]
+	internal static bool azr;
+
+	[FixedAddressValueType]
+	internal static bool azo;
+
+	[FixedAddressValueType]
+	internal static bool azj;
+
+	[FixedAddressValueType]
+	internal unsafe static void* bbs;
+
+	[FixedAddressValueType]
+	internal unsafe static void* bbw;
+
+	[FixedAddressValueType]
+	internal static ulong bbt;
+
+	[FixedAddressValueType]
+	internal static __scrt_native_startup_state __scrt_current_native_startup_state;
+
+	// No native entry point runs here, so the reason is neither attach (1) nor detach (0).
+	[FixedAddressValueType]
+	internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
+
+	internal static object ayk;
+
+	internal static object ayx;
+
+	internal static object aja;
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	internal unsafe static extern void boh(std.lz* self);
+
+	[SecuritySafeCritical]
+	unsafe static Module1()
+	{
+		c.LanguageSupport languageSupport;
+		ConstructLanguageSupport(&languageSupport);
+		try
+		{
+			Initialize(&languageSupport);
+		}
+		finally
+		{
+			DestroyLanguageSupport(&languageSupport);
+		}
+	}
+
+	[SecurityCritical]
+	internal unsafe static void brs(c.LanguageSupport* _This)
+	{
+		azj = AppDomain.CurrentDomain.IsDefaultAppDomain();
+		if (azj)
+		{
+			InitializeDefaultDomain(_This);
+		}
+		if (brb())
+		{
+			SetStringRootTarget((qd*)_This, "The C++ module failed to load during native initialization.\n");
+			_initatexit_m();
+			InitializeNativeGlobal();
+			azr = true;
+		}
+		if (bra())
+		{
+			SetStringRootTarget((qd*)_This, "The C++ module failed to load during appdomain initialization.\n");
+			_initatexit_app_domain();
+			InitializeFirstGlobal();
+			InitializeSecondGlobal();
+			azl = true;
+		}
+		RegisterUnloadEvents(_This);
+		isInitialized = 1;
+	}
+
+	[SecurityCritical]
+	internal static void bre()
+	{
+		if (__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
+		{
+			__scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
+			__scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
+			azo = true;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool bra()
+	{
+		return true;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool brb()
+	{
+		return true;
+	}
+
+	[SecurityCritical]
+	internal unsafe static void brv()
+	{
+		UninitializeDefaultDomain(null);
+	}
+
+	internal static object bte()
+	{
+		return new object();
+	}
+
+	internal static object bxi()
+	{
+		return new object();
+	}
+
+	internal static object bxj()
+	{
+		return new object();
+	}
+
+	[SecurityCritical]
+	internal unsafe static void _app_exit_callback()
+	{
+		if (__onexitbegin_app_domain != null)
+		{
+			RunExitList(__onexitbegin_app_domain, __onexitend_app_domain);
+			__onexitbegin_app_domain = null;
+			__onexitend_app_domain = null;
+			__exit_list_size_app_domain = 0uL;
+			DestroyLock();
+		}
+	}
+
+	[SecurityCritical]
+	internal unsafe static void _exit_callback()
+	{
+		if (bbs != null)
+		{
+			RunExitList(bbs, bbw);
+			bbs = null;
+			bbw = null;
+			bbt = 0uL;
+			DestroyLock();
+		}
+	}
+
+	// Runs an encoded exit list from its last entry to its first, then frees it.
+	[SecurityCritical]
+	internal unsafe static void RunExitList(void* _Begin, void* _End)
+	{
+		void** begin = (void**)DecodePointer(_Begin);
+		for (void** entry = (void**)DecodePointer(_End); entry > begin; )
+		{
+			entry--;
+			delegate*<void> function = (delegate*<void>)DecodePointer(*entry);
+			if (function != null)
+			{
+				function();
+			}
+		}
+		Marshal.FreeHGlobal(new IntPtr(begin));
+	}
+
+	[SecurityCritical]
+	internal unsafe static void bsi(object value)
+	{
+		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+	}
+
+	[SecurityCritical]
+	internal unsafe static object bsj()
+	{
+		return (lockHandle == null) ? null : GCHandle.FromIntPtr(new IntPtr(lockHandle)).Target;
+	}
+
+	[SecurityCritical]
+	internal unsafe static void bsk()
+	{
+		GCHandle.FromIntPtr(new IntPtr(lockHandle)).Free();
+		lockHandle = null;
+	}
+
+	// C++'s bad_array_new_length is a bad_alloc.
+	internal static void bdn()
+	{
+		throw new OutOfMemoryException("bad array new length");
+	}
+
+	internal unsafe static void* bkv(ulong _Bytes)
+	{
+		return @new(_Bytes);
+	}
+
+	internal unsafe static void __ehvec_dtor(void* ptr, ulong size, ulong count, delegate*<void*, void> destructor)
+	{
+		byte* element = (byte*)ptr + size * count;
+		while (count-- != 0)
+		{
+			element -= size;
+			destructor(element);
+		}
+	}
+}
