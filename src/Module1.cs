@@ -479,6 +479,7 @@ internal partial class Module1
 	internal unsafe static extern std.kq* ConstructListIterator(std.kq* self, std.km* node, std.kn* container);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyInternalObject(HelperInternal.ki* self);
 
@@ -487,6 +488,7 @@ internal partial class Module1
 	internal unsafe static extern void ReleaseStdObject(std.kb* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyBufferSet(HelperInternal.ka* self);
 
@@ -557,6 +559,7 @@ internal partial class Module1
 	internal unsafe static extern GenICamLib.gcstring_vector* ConstructGcStringVector(GenICamLib.gcstring_vector* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc", EntryPoint = "malloc")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* AllocateMemory(ulong size);
 
@@ -602,6 +605,7 @@ internal partial class Module1
 	internal unsafe static extern int __CxxExceptionFilter(void* exceptionPointers, void* type, int adjectives, void* buildObject);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc", EntryPoint = "free")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void FreeMemory(void* pointer);
 
@@ -621,6 +625,7 @@ internal partial class Module1
 	internal static extern void _invalid_parameter_noinfo_noreturn();
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc", EntryPoint = "malloc")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* @new(ulong size);
 
@@ -644,6 +649,7 @@ internal partial class Module1
 	internal unsafe static extern void FreeMemory(void* pointer, ulong size);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc", EntryPoint = "free")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void delete(void* pointer, ulong size);
 

@@ -1,6 +1,8 @@
 /* Stand-in for the module's native half and for the Windows calls that Module1 makes
  * (KERNEL32.dll is mapped here by Module1.dll.config). It is not the native library
  * itself: it does the plain work that Module1's callers need on this machine. */
+#include <errno.h>
+#include <stddef.h>
 #include <stdint.h>
 #include <unistd.h>
 
@@ -25,5 +27,79 @@ void *DecodePointer(void *pointer)
 
 /* The native runtime's exit: the stand-in registers nothing natively, so nothing runs. */
 void _cexit(void)
+{
+}
+
+/* UTF-8 to UTF-16: the thread's code page is UTF-8 here. With no destination it counts the
+ * units that are needed; it returns 0 for bytes that are not UTF-8 and for a destination that
+ * is too small. */
+int MultiByteToWideChar(uint32_t codePage, uint32_t flags, const unsigned char *source, int sourceLength, uint16_t *destination, int destinationLength)
+{
+	static const uint32_t least[] = { 0, 0x80, 0x800, 0x10000 };
+	const unsigned char *end = source + sourceLength;
+	int written = 0;
+	while (source < end) {
+		uint32_t point = *source++;
+		int extra = point < 0x80 ? 0 : point < 0xC2 ? -1 : point < 0xE0 ? 1 : point < 0xF0 ? 2 : point < 0xF5 ? 3 : -1;
+		if (extra < 0 || end - source < extra)
+			return 0;
+		if (extra > 0)
+			point &= (0x40u >> extra) - 1;
+		for (int i = 0; i < extra; i++, source++) {
+			if ((*source & 0xC0) != 0x80)
+				return 0;
+			point = point << 6 | (*source & 0x3F);
+		}
+		if (point < least[extra] || point > 0x10FFFF || (point >= 0xD800 && point < 0xE000))
+			return 0;
+		int units = point < 0x10000 ? 1 : 2;
+		if (destinationLength != 0) {
+			if (written + units > destinationLength)
+				return 0;
+			if (units == 1) {
+				destination[written] = (uint16_t)point;
+			} else {
+				destination[written] = (uint16_t)(0xD800 | (point - 0x10000) >> 10);
+				destination[written + 1] = (uint16_t)(0xDC00 | (point & 0x3FF));
+			}
+		}
+		written += units;
+	}
+	return written;
+}
+
+/* Writes value in radix (a '-' for a negative value in radix 10, the bits as unsigned in the
+ * others) and a terminating 0. */
+int _ltoa_s(int32_t value, char *buffer, size_t size, int radix)
+{
+	char digits[32];
+	size_t count = 0;
+	int negative = radix == 10 && value < 0;
+	uint32_t rest = negative ? 0u - (uint32_t)value : (uint32_t)value;
+	if (buffer == NULL || size == 0)
+		return EINVAL;
+	buffer[0] = '\0';
+	if (radix < 2 || radix > 36)
+		return EINVAL;
+	do {
+		digits[count++] = "0123456789abcdefghijklmnopqrstuvwxyz"[rest % radix];
+		rest /= radix;
+	} while (rest != 0);
+	if (negative + count + 1 > size)
+		return ERANGE;
+	if (negative)
+		*buffer++ = '-';
+	while (count > 0)
+		*buffer++ = digits[--count];
+	*buffer = '\0';
+	return 0;
+}
+
+/* The device-side objects own nothing in the stand-in, so their destructors release nothing. */
+void DestroyInternalObject(void *self)
+{
+}
+
+void DestroyBufferSet(void *self)
 {
 }
