@@ -34,6 +34,9 @@ internal static unsafe class Program
 		fixed (byte* text = Encoding.UTF8.GetBytes(args[1]))
 		{
 			Console.WriteLine($"6. text \"{args[1]}\": {Module1.GetWideCharCount((sbyte*)text, (ulong)Encoding.UTF8.GetByteCount(args[1]))} wide characters with the terminator");
+			long iterator;
+			sbyte* position = Module1.SeekIteratorPointer(Module1.ConstructStringConstIterator((std.hg*)&iterator, (sbyte*)text, null), 1);
+			Console.WriteLine($"9. string iterator moved by 1: at byte {position - (sbyte*)text} of the text, which is 0x{(byte)*position:x2}");
 		}
 		sbyte* digits = stackalloc sbyte[9];
 		int code = Module1.FormatLong(int.Parse(args[2]), (a.jm*)digits, int.Parse(args[3]));

@@ -69,6 +69,7 @@ internal partial class Module1
 	public unsafe static extern void* EncodePointer(void* _Ptr);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyDynamicLib(HelperInternal.CDynamicLib* self);
 
@@ -98,6 +99,7 @@ internal partial class Module1
 	internal unsafe static extern void DestroyStdItem(std.fm* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyBufferAllocator(Helper.BufferAllocator* self);
 
@@ -110,10 +112,12 @@ internal partial class Module1
 	internal unsafe static extern void DestroyMatch(Helper.aa.__l2.Match* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyCameraInfo(Helper.CameraInfo* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Helper.CameraInfo* ConstructCameraInfo(Helper.CameraInfo* self, Helper.CameraInfo* other);
 
@@ -130,6 +134,7 @@ internal partial class Module1
 	internal unsafe static extern Helper.CBlazeCamera* ConstructBlazeCamera(Helper.CBlazeCamera* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyBlazeCamera(Helper.CBlazeCamera* self);
 
@@ -218,6 +223,7 @@ internal partial class Module1
 	internal unsafe static extern std.fu* CameraListEnd(std.fw* self, std.fu* result);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyCameraVector(std.fw* self);
 
@@ -322,10 +328,12 @@ internal partial class Module1
 	internal unsafe static extern std.ez* ConstructString(std.ez* self, sbyte* text);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.ez* ConstructString(std.ez* self, std.ez* other);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyString(std.ez* self);
 
@@ -338,18 +346,22 @@ internal partial class Module1
 	internal unsafe static extern std.ez* AssignString(std.ez* self, sbyte* text);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroySentryBase(std.fj._Sentry_base* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.fr* ConstructPartIterator(std.fr* self, Helper.PartInfo* part, std._Container_base0* container);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.ed* ConstructCameraIteratorBase(std.ed* self, std.hk* element, std.hl* container);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.hy* ConstructVectorIteratorBase(std.hy* self, std.hm* element, std.hn* container);
 
@@ -362,10 +374,12 @@ internal partial class Module1
 	internal unsafe static extern sbyte* DereferenceStringIterator(std.hg* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.hz* ConstructStringIterator(std.hz* self, sbyte* position, std._Container_base0* container);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyStringBuffer(std.hv._Bxty* self);
 
@@ -439,34 +453,42 @@ internal partial class Module1
 	internal unsafe static extern void DestroyStdHolder(std.jx* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyStdTree(std.ke* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native", EntryPoint = "ConstructCameraVectorCopy")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.fw* ConstructCameraVector(std.fw* self, std.fw* other);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.fw* ConstructCameraVector(std.fw* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern sbyte* StringIteratorUnwrap(std.hg* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void StringIteratorSeek(std.hz* self, long offset);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.hn* ConstructVectorStorage(std.hn* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.hv* ConstructStringStorage(std.hv* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ReleaseStdHandle(std.kc* self);
 
@@ -475,6 +497,7 @@ internal partial class Module1
 	internal unsafe static extern std.kq* AdvanceListIterator(std.kq* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.kq* ConstructListIterator(std.kq* self, std.km* node, std.kn* container);
 
@@ -484,6 +507,7 @@ internal partial class Module1
 	internal unsafe static extern void DestroyInternalObject(HelperInternal.ki* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ReleaseStdObject(std.kb* self);
 
@@ -506,10 +530,12 @@ internal partial class Module1
 	internal unsafe static extern void DestroyHelperObject(Helper.hx* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.lq* ConstructBufferVectorStorage(std.lq* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.lc* ConstructCharStorage(std.lc* self);
 
@@ -518,18 +544,22 @@ internal partial class Module1
 	internal unsafe static extern std.jw* ConstructStdTree(std.jw* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.hl* ConstructCameraVectorStorage(std.hl* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void StringIteratorSet(std.hz* self, sbyte* position);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.kn* ConstructListStorage(std.kn* self);
 
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern HelperInternal.ka.Buffer* DestroyBuffer(HelperInternal.ka.Buffer* self);
 
@@ -1910,7 +1940,7 @@ internal partial class Module1
 
 	internal unsafe static void ConstructElement(std.ia* allocator, std.ez* _Ptr, std.ez* source)
 	{
-		AssignString(_Ptr, source);
+		ConstructString(_Ptr, source);
 	}
 
 	internal unsafe static Helper.CameraInfo* Forward(Helper.CameraInfo* _Val)

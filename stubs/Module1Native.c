@@ -4,6 +4,8 @@
 #include <errno.h>
 #include <stddef.h>
 #include <stdint.h>
+#include <stdlib.h>
+#include <string.h>
 #include <unistd.h>
 
 /* EncodePointer and DecodePointer undo each other with a value fixed once per process. */
@@ -95,11 +97,153 @@ int _ltoa_s(int32_t value, char *buffer, size_t size, int radix)
 	return 0;
 }
 
-/* The device-side objects own nothing in the stand-in, so their destructors release nothing. */
-void DestroyInternalObject(void *self)
+/* The objects that own nothing in the stand-in: their destructors release nothing. */
+static void release_nothing(void *self)
 {
 }
 
-void DestroyBufferSet(void *self)
+#define RELEASES_NOTHING(name) void name(void *self) __attribute__((alias("release_nothing")))
+RELEASES_NOTHING(DestroyInternalObject);
+RELEASES_NOTHING(DestroyBufferSet);
+RELEASES_NOTHING(DestroyCameraInfo);
+RELEASES_NOTHING(DestroyStringBuffer);
+RELEASES_NOTHING(DestroySentryBase);
+RELEASES_NOTHING(DestroyStdTree);
+RELEASES_NOTHING(DestroyBufferAllocator);
+RELEASES_NOTHING(DestroyBlazeCamera);
+RELEASES_NOTHING(DestroyDynamicLib);
+RELEASES_NOTHING(ReleaseStdObject);
+RELEASES_NOTHING(ReleaseStdHandle);
+RELEASES_NOTHING(boh);
+
+void *DestroyBuffer(void *self)
 {
+	return self;
+}
+
+/* The stand-in's own layouts of the native helper's containers. A CameraInfo is plain bytes. */
+#define CAMERA_INFO_SIZE 192
+
+struct string {
+	char *text;
+	size_t length;
+};
+
+struct camera_list {
+	unsigned char *items;
+	size_t count;
+};
+
+struct vector_storage {
+	void *first, *last, *end;
+};
+
+struct list_storage {
+	void *head;
+	size_t size;
+};
+
+struct iterator {
+	char *position;
+};
+
+/* The storage constructors leave empty storage. */
+void *ConstructVectorStorage(struct vector_storage *self)
+{
+	memset(self, 0, sizeof *self);
+	return self;
+}
+
+#define EMPTY_VECTOR_STORAGE(name) void *name(struct vector_storage *self) __attribute__((alias("ConstructVectorStorage")))
+EMPTY_VECTOR_STORAGE(ConstructCameraVectorStorage);
+EMPTY_VECTOR_STORAGE(ConstructBufferVectorStorage);
+EMPTY_VECTOR_STORAGE(ConstructCharStorage);
+
+void *ConstructListStorage(struct list_storage *self)
+{
+	memset(self, 0, sizeof *self);
+	return self;
+}
+
+void *ConstructStringStorage(struct string *self)
+{
+	memset(self, 0, sizeof *self);
+	return self;
+}
+
+/* A string and a camera list own a copy of what they were built from. */
+void *ConstructString(struct string *self, const struct string *other)
+{
+	self->length = other->length;
+	self->text = other->text == NULL ? NULL : strndup(other->text, other->length);
+	return self;
+}
+
+void DestroyString(struct string *self)
+{
+	free(self->text);
+}
+
+void *ConstructCameraInfo(void *self, const void *other)
+{
+	return memcpy(self, other, CAMERA_INFO_SIZE);
+}
+
+void *ConstructCameraVector(struct camera_list *self)
+{
+	memset(self, 0, sizeof *self);
+	return self;
+}
+
+void *ConstructCameraVectorCopy(struct camera_list *self, const struct camera_list *other)
+{
+	size_t size = other->count * CAMERA_INFO_SIZE;
+	self->count = other->count;
+	self->items = size == 0 ? NULL : memcpy(malloc(size), other->items, size);
+	return self;
+}
+
+void DestroyCameraVector(struct camera_list *self)
+{
+	free(self->items);
+}
+
+/* An iterator holds the one position that it was given. */
+static void *construct_iterator(struct iterator *self, void *position, void *container)
+{
+	self->position = position;
+	return self;
+}
+
+#define ITERATOR(name) void *name(struct iterator *self, void *position, void *container) __attribute__((alias("construct_iterator")))
+ITERATOR(ConstructListIterator);
+ITERATOR(ConstructPartIterator);
+ITERATOR(ConstructCameraIteratorBase);
+ITERATOR(ConstructVectorIteratorBase);
+ITERATOR(ConstructStringIterator);
+
+char *StringIteratorUnwrap(const struct iterator *self)
+{
+	return self->position;
+}
+
+void StringIteratorSeek(struct iterator *self, long offset)
+{
+	self->position += offset;
+}
+
+void StringIteratorSet(struct iterator *self, char *position)
+{
+	self->position = position;
+}
+
+/* An exception_ptr is 16 bytes, copied and cleared as they are. */
+void __ExceptionPtrCopy(void *destination, const void *source)
+{
+	memcpy(destination, source, 16);
+}
+
+void __ExceptionPtrDestroy(void *pointer)
+{
+	memset(pointer, 0, 16);
 }

@@ -141,6 +141,11 @@ public unsafe class HelperTests
 		Module1.DestroyBufferSetPtr(&target);
 		Module1.DeleteBufferSet(null, (HelperInternal.ka*)Module1.@new(56));
 		Module1.ScalarDeleteBufferSet((HelperInternal.ka*)Module1.@new(56), 1);
+		Module1.ScalarDeleteDynamicLib((HelperInternal.CDynamicLib*)Module1.@new(40), 1);
+		Module1.ScalarDeleteCameraInfo((Helper.CameraInfo*)Module1.@new(192), 1);
+		std.hr* text = (std.hr*)Module1.@new(32);
+		Module1.ConstructPair(text, default(std._Zero_then_variadic_args_t));
+		Module1.ScalarDeleteString((std.ez*)text, 1);
 	}
 
 	[Fact]
