@@ -136,44 +136,38 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void _app_exit_callback()
 	{
-		if (__onexitbegin_app_domain != null)
-		{
-			RunExitList(__onexitbegin_app_domain, __onexitend_app_domain);
-			__onexitbegin_app_domain = null;
-			__onexitend_app_domain = null;
-			__exit_list_size_app_domain = 0uL;
-			DestroyLock();
-		}
+		RunExitList(ref __onexitbegin_app_domain, ref __onexitend_app_domain, ref __exit_list_size_app_domain);
 	}
 
 	[SecurityCritical]
 	internal unsafe static void _exit_callback()
 	{
-		if (bbs != null)
-		{
-			RunExitList(bbs, bbw);
-			bbs = null;
-			bbw = null;
-			bbt = 0uL;
-			DestroyLock();
-		}
+		RunExitList(ref bbs, ref bbw, ref bbt);
 	}
 
-	// Runs an encoded exit list from its last entry to its first, then frees it.
+	// Runs an encoded exit list from its last entry to its first, frees it, and drops the lock
+	// reference that its _initatexit took.
 	[SecurityCritical]
-	internal unsafe static void RunExitList(void* _Begin, void* _End)
+	internal unsafe static void RunExitList(ref void* _Begin, ref void* _End, ref ulong _Size)
 	{
-		void** begin = (void**)DecodePointer(_Begin);
-		for (void** entry = (void**)DecodePointer(_End); entry > begin; )
+		if (_Begin != null)
 		{
-			entry--;
-			delegate*<void> function = (delegate*<void>)DecodePointer(*entry);
-			if (function != null)
+			void** begin = (void**)DecodePointer(_Begin);
+			for (void** entry = (void**)DecodePointer(_End); entry > begin; )
 			{
-				function();
+				entry--;
+				delegate*<void> function = (delegate*<void>)DecodePointer(*entry);
+				if (function != null)
+				{
+					function();
+				}
 			}
+			Marshal.FreeHGlobal(new IntPtr(begin));
+			_Begin = null;
+			_End = null;
+			_Size = 0uL;
+			DestroyLock();
 		}
-		Marshal.FreeHGlobal(new IntPtr(begin));
 	}
 
 	[SecurityCritical]
