@@ -29,6 +29,8 @@ public unsafe class PlumbingTests
 		Module1.ConstructPair(source, default(std._Zero_then_variadic_args_t));
 		std.ez* element = (std.ez*)((byte*)storage + 48);
 		Module1.ConstructElement((std.ia*)null, element, (std.ez*)source);
+		Assert.Equal(((long*)source)[0], ((long*)element)[0]);
+		Assert.Equal(((long*)source)[1], ((long*)element)[1]);
 		Module1.DestroyElement((std.ia*)null, element);
 		Module1.DestroyStringData((std.hv*)source);
 		Module1.delete(storage, 96);
