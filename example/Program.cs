@@ -65,6 +65,6 @@ internal static unsafe class Program
 
 		// The stop runs again at process exit, where it does nothing.
 		Module1.DomainUnload(null, EventArgs.Empty);
-		Console.WriteLine($"2. module stop: pending={Module1.HasPendingInitialization()} lock={(Module1.GetLockHandle() == null ? "released" : "kept")} references={Module1.azm}");
+		Console.WriteLine($"2. module stop: pending={Module1.HasPendingInitialization()} lock={(Module1.GetLockHandle() == null ? "released" : "kept")} references={Module1.domainRefCount}");
 	}
 }

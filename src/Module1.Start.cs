@@ -6,19 +6,19 @@ using System.Security;
 internal partial class Module1
 {
 	[FixedAddressValueType]
-	internal static int azm;
+	internal static int domainRefCount;
 
 	[FixedAddressValueType]
-	internal static bool azl;
+	internal static bool domainStageInitialized;
 
 	[FixedAddressValueType]
-	internal static bool azr;
+	internal static bool processStageInitialized;
 
 	[FixedAddressValueType]
-	internal static bool azo;
+	internal static bool nativeRuntimeInitialized;
 
 	[FixedAddressValueType]
-	internal static bool azj;
+	internal static bool isDefaultDomain;
 
 	[FixedAddressValueType]
 	internal unsafe static void* bbs;
@@ -36,11 +36,11 @@ internal partial class Module1
 	[FixedAddressValueType]
 	internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
 
-	internal static object ayk;
+	internal static object firstGlobal;
 
-	internal static object ayx;
+	internal static object secondGlobal;
 
-	internal static object aja;
+	internal static object nativeGlobal;
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
@@ -63,72 +63,72 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal unsafe static void brs(c.LanguageSupport* _This)
+	internal unsafe static void InitializeStages(c.LanguageSupport* _This)
 	{
-		azj = AppDomain.CurrentDomain.IsDefaultAppDomain();
-		if (azj)
+		isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
+		if (isDefaultDomain)
 		{
 			InitializeDefaultDomain(_This);
 		}
-		if (brb())
+		if (IsProcessStageRequested())
 		{
 			SetStringRootTarget((qd*)_This, "The C++ module failed to load during native initialization.\n");
 			_initatexit_m();
 			InitializeNativeGlobal();
-			azr = true;
+			processStageInitialized = true;
 		}
-		if (bra())
+		if (IsDomainStageRequested())
 		{
 			SetStringRootTarget((qd*)_This, "The C++ module failed to load during appdomain initialization.\n");
 			_initatexit_app_domain();
 			InitializeFirstGlobal();
 			InitializeSecondGlobal();
-			azl = true;
+			domainStageInitialized = true;
 		}
 		RegisterUnloadEvents(_This);
 		isInitialized = 1;
 	}
 
 	[SecurityCritical]
-	internal static void bre()
+	internal static void InitializeNativeRuntime()
 	{
 		if (__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
 		{
 			__scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
 			__scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
-			azo = true;
+			nativeRuntimeInitialized = true;
 		}
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool bra()
+	internal static bool IsDomainStageRequested()
 	{
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool brb()
+	internal static bool IsProcessStageRequested()
 	{
 		return true;
 	}
 
 	[SecurityCritical]
-	internal unsafe static void brv()
+	internal unsafe static void UninitializeProcess()
 	{
 		UninitializeDefaultDomain(null);
 	}
 
-	internal static object bte()
+	internal static object CreateNativeGlobal()
 	{
 		return new object();
 	}
 
-	internal static object bxi()
+	internal static object CreateFirstGlobal()
 	{
 		return new object();
 	}
 
-	internal static object bxj()
+	internal static object CreateSecondGlobal()
 	{
 		return new object();
 	}

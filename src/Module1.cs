@@ -873,7 +873,7 @@ internal partial class Module1
 
 	internal unsafe static void InitializeNativeGlobal()
 	{
-		aja = bte();
+		nativeGlobal = CreateNativeGlobal();
 	}
 
 	/// <summary>
@@ -2296,7 +2296,7 @@ internal partial class Module1
 
 	internal unsafe static void InitializeFirstGlobal()
 	{
-		ayk = bxi();
+		firstGlobal = CreateFirstGlobal();
 	}
 
 	internal unsafe static void* @new(ulong Arg1, void* _Where, j.__clr_placement_new_t Marker)
@@ -2306,7 +2306,7 @@ internal partial class Module1
 
 	internal unsafe static void InitializeSecondGlobal()
 	{
-		ayx = bxj();
+		secondGlobal = CreateSecondGlobal();
 	}
 
 	internal unsafe static void* @new(ulong Arg1, void* _Where, h.__clr_placement_new_t Marker)
@@ -2362,7 +2362,7 @@ internal partial class Module1
 		// Initialization is pending if either the per-domain or the per-process stage has been
 		// requested but not completed, the latter only while native startup is still
 		// uninitialized.
-		if ((bra() && !azl) || (brb() && !azr && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
+		if ((IsDomainStageRequested() && !domainStageInitialized) || (IsProcessStageRequested() && !processStageInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
 		{
 			result = 1;
 		}
@@ -2376,7 +2376,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool GetDomainFlag()
 	{
-		return azj;
+		return isDefaultDomain;
 	}
 
 	internal static void ResetInitializedFlag()
@@ -2418,7 +2418,7 @@ internal partial class Module1
 	internal unsafe static void InitializeDefaultDomain(c.LanguageSupport* _This)
 	{
 		SetStringRootTarget((qd*)_This, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		bre();
+		InitializeNativeRuntime();
 	}
 
 	[SecurityCritical]
@@ -2441,16 +2441,16 @@ internal partial class Module1
 		// Per-domain exit callbacks run before the native runtime is torn down, so they can still
 		// use native state.
 		_exit_callback();
-		azl = false;
+		domainStageInitialized = false;
 		// The native runtime is torn down only if this module started it, and its state is reset
 		// so a later load starts it again.
-		if (azo)
+		if (nativeRuntimeInitialized)
 		{
 			_cexit();
 			__scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-			azo = false;
+			nativeRuntimeInitialized = false;
 		}
-		azr = false;
+		processStageInitialized = false;
 		return 0;
 	}
 
@@ -2465,11 +2465,11 @@ internal partial class Module1
 		{
 			// The decrement result is read before the callbacks run so only the last domain to
 			// unload triggers the process-wide teardown.
-			bool flag = Interlocked.Decrement(ref azm) == 0;
+			bool flag = Interlocked.Decrement(ref domainRefCount) == 0;
 			RunAppExitCallback();
 			if (flag)
 			{
-				brv();
+				UninitializeProcess();
 			}
 		}
 	}
@@ -2483,11 +2483,11 @@ internal partial class Module1
 		{
 			// Undoes the count taken in Initialize; only the final reference runs the process-wide
 			// teardown.
-			bool flag = Interlocked.Decrement(ref azm) == 0;
+			bool flag = Interlocked.Decrement(ref domainRefCount) == 0;
 			RunAppExitCallback();
 			if (flag)
 			{
-				brv();
+				UninitializeProcess();
 			}
 		}
 		catch (Exception nestedException)
@@ -2537,10 +2537,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref azm);
+				Interlocked.Increment(ref domainRefCount);
 				flag = true;
 			}
-			brs(_This);
+			InitializeStages(_This);
 		}
 		catch (Exception innerException)
 		{

@@ -45,7 +45,7 @@ public class ModuleTests
 
 	static unsafe void FailRegistration()
 	{
-		int references = Module1.azm;
+		int references = Module1.domainRefCount;
 		c.ModuleUninitializer._ModuleUninitializer = null;
 		c.LanguageSupport languageSupport;
 		Module1.ConstructLanguageSupport(&languageSupport);
@@ -55,7 +55,7 @@ public class ModuleTests
 		}
 		catch (c.ModuleLoadException failure)
 		{
-			Recorder.Current.Record(failure.Message + failure.InnerException.GetType().Name + (Module1.azm == references));
+			Recorder.Current.Record(failure.Message + failure.InnerException.GetType().Name + (Module1.domainRefCount == references));
 		}
 	}
 
@@ -118,14 +118,14 @@ public class ModuleTests
 	static unsafe void StartWithExitFunctions()
 	{
 		// This module starts the native runtime, as it does in the default domain.
-		Module1.bre();
+		Module1.InitializeNativeRuntime();
 		Module1.__onexitend_app_domain = Append(Module1.__onexitend_app_domain, &First);
 		Module1.__onexitend_app_domain = Append(Module1.__onexitend_app_domain, &Second);
 		Module1.bbw = Append(Module1.bbw, &Process);
 		AppDomain.CurrentDomain.DomainUnload += (sender, e) =>
 		{
 			Module1.DomainUnload(null, EventArgs.Empty);
-			Recorder.Current.Record($"{Module1.azm} {Module1.HasPendingInitialization()} {Module1.__scrt_current_native_startup_state} {Module1.bbs == null && Module1.__onexitbegin_app_domain == null} {Module1.GetLockHandle() == null} {Module1.TryEnterLock()} {Module1.TryExitLock()}");
+			Recorder.Current.Record($"{Module1.domainRefCount} {Module1.HasPendingInitialization()} {Module1.__scrt_current_native_startup_state} {Module1.bbs == null && Module1.__onexitbegin_app_domain == null} {Module1.GetLockHandle() == null} {Module1.TryEnterLock()} {Module1.TryExitLock()}");
 		};
 	}
 
