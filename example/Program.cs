@@ -16,7 +16,7 @@ internal static unsafe class Program
 
 	private static void Main(string[] args)
 	{
-		Console.WriteLine($"1. module start: initialized={Module1.isInitialized} pending={Module1.HasPendingInitialization()} default domain={Module1.GetDomainFlag()} exit lists={Module1.bbt}/{Module1.__exit_list_size_app_domain}");
+		Console.WriteLine($"1. module start: initialized={Module1.isInitialized} pending={Module1.HasPendingInitialization()} default domain={Module1.GetDomainFlag()} exit lists={Module1.__exit_list_size_m}/{Module1.__exit_list_size_app_domain}");
 		bool created = Module1.CreateLock();
 		bool entered = Module1.TryEnterLock();
 		bool exited = Module1.TryExitLock();

@@ -21,13 +21,13 @@ internal partial class Module1
 	internal static bool isDefaultDomain;
 
 	[FixedAddressValueType]
-	internal unsafe static void* bbs;
+	internal unsafe static void* __onexitbegin_m;
 
 	[FixedAddressValueType]
-	internal unsafe static void* bbw;
+	internal unsafe static void* __onexitend_m;
 
 	[FixedAddressValueType]
-	internal static ulong bbt;
+	internal static ulong __exit_list_size_m;
 
 	[FixedAddressValueType]
 	internal static __scrt_native_startup_state __scrt_current_native_startup_state;
@@ -45,7 +45,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void boh(std.lz* self);
+	internal unsafe static extern void DestroyWrapperBase(std.lz* self);
 
 	[SecuritySafeCritical]
 	unsafe static Module1()
@@ -142,7 +142,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void _exit_callback()
 	{
-		RunExitList(ref bbs, ref bbw, ref bbt);
+		RunExitList(ref __onexitbegin_m, ref __onexitend_m, ref __exit_list_size_m);
 	}
 
 	// Runs an encoded exit list from its last entry to its first, frees it, and drops the lock
@@ -171,31 +171,31 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal unsafe static void bsi(object value)
+	internal unsafe static void AllocateLockHandle(object value)
 	{
 		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
 
 	[SecurityCritical]
-	internal unsafe static object bsj()
+	internal unsafe static object GetLockObject()
 	{
 		return (lockHandle == null) ? null : GCHandle.FromIntPtr(new IntPtr(lockHandle)).Target;
 	}
 
 	[SecurityCritical]
-	internal unsafe static void bsk()
+	internal unsafe static void FreeLockHandle()
 	{
 		GCHandle.FromIntPtr(new IntPtr(lockHandle)).Free();
 		lockHandle = null;
 	}
 
 	// C++'s bad_array_new_length is a bad_alloc.
-	internal static void bdn()
+	internal static void ThrowBadArrayNewLength()
 	{
 		throw new OutOfMemoryException("bad array new length");
 	}
 
-	internal unsafe static void* bkv(ulong _Bytes)
+	internal unsafe static void* AllocateLargeBlock(ulong _Bytes)
 	{
 		return @new(_Bytes);
 	}

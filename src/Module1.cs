@@ -1059,7 +1059,7 @@ internal partial class Module1
 		// Same 4096-byte split as the typed allocators; callers must accept null for a zero count.
 		if (_Count >= 4096)
 		{
-			return (sbyte*)bkv(_Count);
+			return (sbyte*)AllocateLargeBlock(_Count);
 		}
 		if (_Count != 0L)
 		{
@@ -1084,11 +1084,11 @@ internal partial class Module1
 		// one more would wrap.
 		if (_Count > 384307168202282325L)
 		{
-			bdn();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 48;
 		void* result;
-		// Blocks of 4096 bytes or more go through bkv, smaller ones through plain new; a zero
+		// Blocks of 4096 bytes or more go through AllocateLargeBlock, smaller ones through plain new; a zero
 		// count allocates nothing and yields null.
 		if (num < 4096)
 		{
@@ -1103,7 +1103,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = bkv(num);
+			result = AllocateLargeBlock(num);
 		}
 		return (std.hm*)result;
 	}
@@ -1287,11 +1287,11 @@ internal partial class Module1
 
 	internal unsafe static void* AllocateBlock(ulong _Bytes)
 	{
-		// Requests of 4096 bytes or more use bkv; zero bytes returns null rather than a distinct
+		// Requests of 4096 bytes or more use AllocateLargeBlock; zero bytes returns null rather than a distinct
 		// pointer.
 		if (_Bytes >= 4096)
 		{
-			return bkv(_Bytes);
+			return AllocateLargeBlock(_Bytes);
 		}
 		if (_Bytes != 0L)
 		{
@@ -1309,7 +1309,7 @@ internal partial class Module1
 		// Must stay in step with the limit in the 48-byte Allocate overload and its MaxSize.
 		if (_Count > 384307168202282325L)
 		{
-			bdn();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 48;
 	}
@@ -1495,7 +1495,7 @@ internal partial class Module1
 		// The limit keeps _Count * 208 from overflowing; 88686269585142075 * 208 stays under 2^64.
 		if (_Count > 88686269585142075L)
 		{
-			bdn();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 208;
 		void* result;
@@ -1512,7 +1512,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = bkv(num);
+			result = AllocateLargeBlock(num);
 		}
 		return (std.hk*)result;
 	}
@@ -1736,7 +1736,7 @@ internal partial class Module1
 	{
 		if (_Count > 88686269585142075L)
 		{
-			bdn();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 208;
 	}
@@ -1851,7 +1851,7 @@ internal partial class Module1
 		// The limit keeps _Count * 24 from overflowing; 768614336404564650 * 24 stays under 2^64.
 		if (_Count > 768614336404564650L)
 		{
-			bdn();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 24;
 		void* result;
@@ -1868,7 +1868,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = bkv(num);
+			result = AllocateLargeBlock(num);
 		}
 		return (HelperInternal.ka.Buffer*)result;
 	}
@@ -2065,7 +2065,7 @@ internal partial class Module1
 		// Must stay in step with the 24-byte Allocate overload and its MaxSize.
 		if (_Count > 768614336404564650L)
 		{
-			bdn();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 24;
 	}
@@ -2094,7 +2094,7 @@ internal partial class Module1
 		// The limit keeps _Count * 40 from overflowing; 461168601842738790 * 40 stays under 2^64.
 		if (_Count > 461168601842738790L)
 		{
-			bdn();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 40;
 		void* result;
@@ -2111,14 +2111,14 @@ internal partial class Module1
 		}
 		else
 		{
-			result = bkv(num);
+			result = AllocateLargeBlock(num);
 		}
 		return (std.km*)result;
 	}
 
 	internal unsafe static void DestroyWrapper(std.mc* _This)
 	{
-		boh((std.lz*)_This);
+		DestroyWrapperBase((std.lz*)_This);
 	}
 
 	internal unsafe static ulong MaxSize(std.kr* allocator)
@@ -2219,7 +2219,7 @@ internal partial class Module1
 		// Must stay in step with the 40-byte Allocate overload and its MaxSize.
 		if (_Count > 461168601842738790L)
 		{
-			bdn();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 40;
 	}
@@ -2624,7 +2624,7 @@ internal partial class Module1
 	internal unsafe static void SetLockObject(object value)
 	{
 		lockHandle = null;
-		bsi(value);
+		AllocateLockHandle(value);
 	}
 
 	[DebuggerStepThrough]
@@ -2633,7 +2633,7 @@ internal partial class Module1
 	internal static bool IsLockCreated()
 	{
 		int result;
-		if (bsj() == null)
+		if (GetLockObject() == null)
 		{
 			result = 0;
 		}
@@ -2666,7 +2666,7 @@ internal partial class Module1
 		// The lock is released when the last reference goes; references and releases must pair up.
 		if (lockRefCount == 0)
 		{
-			bsk();
+			FreeLockHandle();
 		}
 	}
 
@@ -2674,14 +2674,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(bsj());
+		Monitor.Enter(GetLockObject());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(bsj());
+		Monitor.Exit(GetLockObject());
 	}
 
 	[DebuggerStepThrough]
@@ -2742,10 +2742,10 @@ internal partial class Module1
 			// recorded below.
 			System.IntPtr intPtr = Marshal.AllocHGlobal(256);
 			// The stored start pointer is encoded and must be decoded before use.
-			bbs = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
 			// An empty exit list has its end equal to its start.
-			bbw = bbs;
-			bbt = 32uL;
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32uL;
 			result = 1;
 		}
 		return result;

@@ -114,7 +114,7 @@ RELEASES_NOTHING(DestroyBlazeCamera);
 RELEASES_NOTHING(DestroyDynamicLib);
 RELEASES_NOTHING(ReleaseStdObject);
 RELEASES_NOTHING(ReleaseStdHandle);
-RELEASES_NOTHING(boh);
+RELEASES_NOTHING(DestroyWrapperBase);
 
 void *DestroyBuffer(void *self)
 {

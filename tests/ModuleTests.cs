@@ -34,8 +34,8 @@ public class ModuleTests
 	public unsafe void FirstUseStartsTheModule()
 	{
 		Assert.Equal(1, Module1.isInitialized);
-		Assert.True(Module1.bbs != null && Module1.bbw == Module1.bbs);
-		Assert.Equal(32uL, Module1.bbt);
+		Assert.True(Module1.__onexitbegin_m != null && Module1.__onexitend_m == Module1.__onexitbegin_m);
+		Assert.Equal(32uL, Module1.__exit_list_size_m);
 		Assert.True(Module1.__onexitbegin_app_domain != null && Module1.__onexitend_app_domain == Module1.__onexitbegin_app_domain);
 		Assert.Equal(32uL, Module1.__exit_list_size_app_domain);
 		Assert.NotNull(Module1.GetLockHandle());
@@ -121,11 +121,11 @@ public class ModuleTests
 		Module1.InitializeNativeRuntime();
 		Module1.__onexitend_app_domain = Append(Module1.__onexitend_app_domain, &First);
 		Module1.__onexitend_app_domain = Append(Module1.__onexitend_app_domain, &Second);
-		Module1.bbw = Append(Module1.bbw, &Process);
+		Module1.__onexitend_m = Append(Module1.__onexitend_m, &Process);
 		AppDomain.CurrentDomain.DomainUnload += (sender, e) =>
 		{
 			Module1.DomainUnload(null, EventArgs.Empty);
-			Recorder.Current.Record($"{Module1.domainRefCount} {Module1.HasPendingInitialization()} {Module1.__scrt_current_native_startup_state} {Module1.bbs == null && Module1.__onexitbegin_app_domain == null} {Module1.GetLockHandle() == null} {Module1.TryEnterLock()} {Module1.TryExitLock()}");
+			Recorder.Current.Record($"{Module1.domainRefCount} {Module1.HasPendingInitialization()} {Module1.__scrt_current_native_startup_state} {Module1.__onexitbegin_m == null && Module1.__onexitbegin_app_domain == null} {Module1.GetLockHandle() == null} {Module1.TryEnterLock()} {Module1.TryExitLock()}");
 		};
 	}
 
@@ -141,13 +141,13 @@ public class ModuleTests
 		int references = Module1.lockRefCount;
 		Assert.True(Module1.CreateLock());
 		Assert.Equal(references + 1, Module1.lockRefCount);
-		object lockObject = Module1.bsj();
+		object lockObject = Module1.GetLockObject();
 		Assert.True(Module1.TryEnterLock());
 		Assert.True(Monitor.IsEntered(lockObject));
 		Assert.True(Module1.TryExitLock());
 		Assert.False(Monitor.IsEntered(lockObject));
 		Module1.DestroyLock();
 		Assert.Equal(references, Module1.lockRefCount);
-		Assert.Same(lockObject, Module1.bsj());
+		Assert.Same(lockObject, Module1.GetLockObject());
 	}
 }
