@@ -25,7 +25,7 @@ internal static unsafe class Program
 
 		Console.WriteLine($"4. grab status {args[0]}: {Module1.ConvertGrabResultStatus((Helper.GrabResult.GrabResultStatus)int.Parse(args[0]))}");
 
-		co root;
+		ImageGrabbedRoot root;
 		Blaze.ImageGrabbedNative callback = () => Console.WriteLine("5. grab callback root: the delegate came back and was called");
 		Module1.ConstructImageGrabbedRoot(&root, callback);
 		Module1.GetImageGrabbedTarget(&root)();

@@ -72,14 +72,14 @@ internal partial class Module1
 		}
 		if (IsProcessStageRequested())
 		{
-			SetStringRootTarget((qd*)_This, "The C++ module failed to load during native initialization.\n");
+			SetStringRootTarget((StringRoot*)_This, "The C++ module failed to load during native initialization.\n");
 			_initatexit_m();
 			InitializeNativeGlobal();
 			processStageInitialized = true;
 		}
 		if (IsDomainStageRequested())
 		{
-			SetStringRootTarget((qd*)_This, "The C++ module failed to load during appdomain initialization.\n");
+			SetStringRootTarget((StringRoot*)_This, "The C++ module failed to load during appdomain initialization.\n");
 			_initatexit_app_domain();
 			InitializeFirstGlobal();
 			InitializeSecondGlobal();

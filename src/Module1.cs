@@ -908,7 +908,7 @@ internal partial class Module1
 	/// Bit 0 of flags selects whether the storage itself is freed after the handle is released;
 	/// without it only the GC handle is dropped.
 	/// </summary>
-	internal unsafe static void* ScalarDeleteImageGrabbedRoot(co* _This, uint flags)
+	internal unsafe static void* ScalarDeleteImageGrabbedRoot(ImageGrabbedRoot* _This, uint flags)
 	{
 		FreeImageGrabbedRoot(_This);
 		if ((flags & 1) != 0)
@@ -924,7 +924,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static Blaze.ImageGrabbedNative GetImageGrabbedTarget(co* _This)
+	internal unsafe static Blaze.ImageGrabbedNative GetImageGrabbedTarget(ImageGrabbedRoot* _This)
 	{
 		// The first eight bytes hold a GCHandle to the managed grab callback, created by
 		// ConstructImageGrabbedRoot.
@@ -935,7 +935,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeImageGrabbedRoot(co* _This)
+	internal unsafe static void FreeImageGrabbedRoot(ImageGrabbedRoot* _This)
 	{
 		IntPtr target = new IntPtr(*(long*)_This);
 		GCHandle gCHandle = (GCHandle)target;
@@ -945,46 +945,46 @@ internal partial class Module1
 		(*(long*)_This) = 0L;
 	}
 
-	internal unsafe static co* ConstructImageGrabbedRoot(co* _This, Blaze.ImageGrabbedNative obj)
+	internal unsafe static ImageGrabbedRoot* ConstructImageGrabbedRoot(ImageGrabbedRoot* _This, Blaze.ImageGrabbedNative obj)
 	{
 		(*(long*)_This) = ((IntPtr)GCHandle.Alloc(obj)).ToInt64();
 		return _This;
 	}
 
-	internal unsafe static sbyte* ReleaseCharBuffer(msclr.interop.details.hh* _This)
+	internal unsafe static sbyte* ReleaseCharBuffer(msclr.interop.details.CharBuffer* _This)
 	{
 		long result = (*(long*)_This);
 		(*(long*)_This) = 0L;
 		return (sbyte*)result;
 	}
 
-	internal unsafe static sbyte* GetCharBuffer(msclr.interop.details.hh* _This)
+	internal unsafe static sbyte* GetCharBuffer(msclr.interop.details.CharBuffer* _This)
 	{
 		return (sbyte*)(*(long*)_This);
 	}
 
-	internal unsafe static void DestroyCharBuffer(msclr.interop.details.hh* _This)
+	internal unsafe static void DestroyCharBuffer(msclr.interop.details.CharBuffer* _This)
 	{
 		FreeMemory((void*)(*(long*)_This));
 	}
 
-	internal unsafe static msclr.interop.details.hh* ConstructCharBuffer(msclr.interop.details.hh* _This, ulong _size)
+	internal unsafe static msclr.interop.details.CharBuffer* ConstructCharBuffer(msclr.interop.details.CharBuffer* _This, ulong _size)
 	{
 		(*(long*)_This) = (long)AllocateMemory(_size);
 		return _This;
 	}
 
-	internal unsafe static char* GetWideCharBuffer(msclr.interop.details.hi* _This)
+	internal unsafe static char* GetWideCharBuffer(msclr.interop.details.WideCharBuffer* _This)
 	{
 		return (char*)(*(long*)_This);
 	}
 
-	internal unsafe static void DestroyWideCharBuffer(msclr.interop.details.hi* _This)
+	internal unsafe static void DestroyWideCharBuffer(msclr.interop.details.WideCharBuffer* _This)
 	{
 		FreeMemory((void*)(*(long*)_This));
 	}
 
-	internal unsafe static msclr.interop.details.hi* ConstructWideCharBuffer(msclr.interop.details.hi* _This, ulong _size)
+	internal unsafe static msclr.interop.details.WideCharBuffer* ConstructWideCharBuffer(msclr.interop.details.WideCharBuffer* _This, ulong _size)
 	{
 		// Sizes above long.MaxValue would overflow when doubled, so they saturate to
 		// ulong.MaxValue and the allocation fails instead of wrapping to a small buffer.
@@ -2417,7 +2417,7 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal unsafe static void InitializeDefaultDomain(c.LanguageSupport* _This)
 	{
-		SetStringRootTarget((qd*)_This, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetStringRootTarget((StringRoot*)_This, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		InitializeNativeRuntime();
 	}
 
@@ -2425,7 +2425,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void RegisterUnloadEvents(c.LanguageSupport* _This)
 	{
-		SetStringRootTarget((qd*)_This, "The C++ module failed to load during registration for the unload events.\n");
+		SetStringRootTarget((StringRoot*)_This, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(DomainUnload);
 	}
 
@@ -2505,14 +2505,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static c.LanguageSupport* ConstructLanguageSupport(c.LanguageSupport* _This)
 	{
-		ConstructStringRoot((qd*)_This);
+		ConstructStringRoot((StringRoot*)_This);
 		return _This;
 	}
 
 	[SecurityCritical]
 	internal unsafe static void DestroyLanguageSupport(c.LanguageSupport* _This)
 	{
-		FreeStringRoot((qd*)_This);
+		FreeStringRoot((StringRoot*)_This);
 	}
 
 	[DebuggerStepThrough]
@@ -2528,7 +2528,7 @@ internal partial class Module1
 		{
 			// The message slot is updated at each stage so a failure reports the step that was in
 			// progress.
-			SetStringRootTarget((qd*)_This, "The C++ module failed to load.\n");
+			SetStringRootTarget((StringRoot*)_This, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			// The increment sits in a finally block of a constrained region so a thread abort
 			// cannot separate it from setting the flag.
@@ -2549,7 +2549,7 @@ internal partial class Module1
 				Cleanup(_This, innerException);
 			}
 			// The stage message set before the failure becomes the load exception text.
-			string errorMessage = GetStringRootTarget((qd*)_This);
+			string errorMessage = GetStringRootTarget((StringRoot*)_This);
 			ThrowModuleLoadException(errorMessage, innerException);
 		}
 		catch
@@ -2558,12 +2558,12 @@ internal partial class Module1
 			{
 				Cleanup(_This, null);
 			}
-			ThrowModuleLoadException(GetStringRootTarget((qd*)_This), null);
+			ThrowModuleLoadException(GetStringRootTarget((StringRoot*)_This), null);
 		}
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static string GetStringRootTarget(qd* _This)
+	internal unsafe static string GetStringRootTarget(StringRoot* _This)
 	{
 		IntPtr target = new IntPtr(*(long*)_This);
 		GCHandle gCHandle = (GCHandle)target;
@@ -2572,7 +2572,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static qd* SetStringRootTarget(qd* _This, string obj)
+	internal unsafe static StringRoot* SetStringRootTarget(StringRoot* _This, string obj)
 	{
 		IntPtr target = new IntPtr(*(long*)_This);
 		GCHandle gCHandle = (GCHandle)target;
@@ -2582,7 +2582,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeStringRoot(qd* _This)
+	internal unsafe static void FreeStringRoot(StringRoot* _This)
 	{
 		IntPtr target = new IntPtr(*(long*)_This);
 		GCHandle gCHandle = (GCHandle)target;
@@ -2592,7 +2592,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static qd* ConstructStringRoot(qd* _This)
+	internal unsafe static StringRoot* ConstructStringRoot(StringRoot* _This)
 	{
 		(*(long*)_This) = ((IntPtr)GCHandle.Alloc(null)).ToInt64();
 		return _This;

@@ -57,9 +57,9 @@ namespace c
 namespace msclr.interop.details
 {
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct hh { }
+	internal struct CharBuffer { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct hi { }
+	internal struct WideCharBuffer { }
 }
 
 namespace a
@@ -83,10 +83,10 @@ namespace h
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct qd { }
+internal struct StringRoot { }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct co { }
+internal struct ImageGrabbedRoot { }
 
 internal struct __std_exception_data { }
 

@@ -21,7 +21,7 @@ public unsafe class HelperTests
 	public void GrabCallbackRootKeepsTheDelegate()
 	{
 		Blaze.ImageGrabbedNative callback = () => { };
-		co root;
+		ImageGrabbedRoot root;
 		Module1.ConstructImageGrabbedRoot(&root, callback);
 		Assert.Same(callback, Module1.GetImageGrabbedTarget(&root));
 		Module1.FreeImageGrabbedRoot(&root);
@@ -31,11 +31,11 @@ public unsafe class HelperTests
 	[Fact]
 	public void ScalarDeleteOfTheRootFreesItsStorageOnlyWithBitZero()
 	{
-		co root;
+		ImageGrabbedRoot root;
 		Module1.ConstructImageGrabbedRoot(&root, () => { });
 		Assert.True(&root == Module1.ScalarDeleteImageGrabbedRoot(&root, 0));
 		Assert.Equal(0L, *(long*)&root);
-		co* owned = (co*)Module1.@new(8);
+		ImageGrabbedRoot* owned = (ImageGrabbedRoot*)Module1.@new(8);
 		Module1.ConstructImageGrabbedRoot(owned, () => { });
 		Module1.ScalarDeleteImageGrabbedRoot(owned, 1);
 	}
@@ -53,14 +53,14 @@ public unsafe class HelperTests
 	[Fact]
 	public void TextBuffersHoldNativeStorage()
 	{
-		msclr.interop.details.hh chars;
+		msclr.interop.details.CharBuffer chars;
 		Module1.ConstructCharBuffer(&chars, 4);
 		sbyte* storage = Module1.GetCharBuffer(&chars);
 		storage[3] = 7;
 		Assert.True(storage == Module1.ReleaseCharBuffer(&chars));
 		Assert.True(Module1.GetCharBuffer(&chars) == null);
 		Module1.FreeMemory(storage);
-		msclr.interop.details.hi wide;
+		msclr.interop.details.WideCharBuffer wide;
 		Module1.ConstructWideCharBuffer(&wide, 4);
 		Module1.GetWideCharBuffer(&wide)[3] = 'x';
 		Module1.DestroyWideCharBuffer(&wide);
