@@ -47,8 +47,8 @@ internal static unsafe class Program
 		Console.WriteLine($"7. {count} nodes: {Module1.GetNodeArrayBytes(count)} bytes at 0x{(ulong)nodes:x}");
 		Module1.delete(nodes, 0);
 
-		std.kj holder;
-		HelperInternal.ka* bufferSet = (HelperInternal.ka*)Module1.@new(56);
+		std.BufferSetPtr holder;
+		HelperInternal.BufferSet* bufferSet = (HelperInternal.BufferSet*)Module1.@new(56);
 		Module1.ConstructBufferSetPtr(&holder, bufferSet);
 		bool released = Module1.ReleaseBufferSetPtr(&holder) == bufferSet && Module1.GetBufferSet(&holder) == null;
 		Module1.ResetBufferSetPtr(&holder, bufferSet);

@@ -73,11 +73,11 @@ namespace GenTLConsumerImplHelper.Internal
 {
 	internal struct CDynamicLib { }
 	internal struct jp { }
-	internal struct ka
+	internal struct BufferSet
 	{
 		internal struct Buffer { }
 	}
-	internal struct ki { }
+	internal struct InternalObject { }
 }
 
 namespace Native

@@ -504,7 +504,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyInternalObject(HelperInternal.ki* self);
+	internal unsafe static extern void DestroyInternalObject(HelperInternal.InternalObject* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
@@ -514,7 +514,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyBufferSet(HelperInternal.ka* self);
+	internal unsafe static extern void DestroyBufferSet(HelperInternal.BufferSet* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -561,7 +561,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern HelperInternal.ka.Buffer* DestroyBuffer(HelperInternal.ka.Buffer* self);
+	internal unsafe static extern HelperInternal.BufferSet.Buffer* DestroyBuffer(HelperInternal.BufferSet.Buffer* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
@@ -720,7 +720,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern HelperInternal.ki* ConstructInternalObject(HelperInternal.ki* self, Helper.ft* camera);
+	internal unsafe static extern HelperInternal.InternalObject* ConstructInternalObject(HelperInternal.InternalObject* self, Helper.ft* camera);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -1362,9 +1362,9 @@ internal partial class Module1
 	/// The new pointer is stored before the old object is destroyed, so a destructor that reaches
 	/// back into this holder sees the new value rather than a dangling one.
 	/// </summary>
-	internal unsafe static void ResetInternalObject(std.kh* _This, HelperInternal.ki* _Ptr)
+	internal unsafe static void ResetInternalObject(std.InternalObjectPtr* _This, HelperInternal.InternalObject* _Ptr)
 	{
-		HelperInternal.ki* result = (HelperInternal.ki*)(*(long*)_This);
+		HelperInternal.InternalObject* result = (HelperInternal.InternalObject*)(*(long*)_This);
 		(*(long*)_This) = (long)_Ptr;
 		if (result != null)
 		{
@@ -1374,33 +1374,33 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void DestroyInternalObjectPtr(std.kh* _This)
+	internal unsafe static void DestroyInternalObjectPtr(std.InternalObjectPtr* _This)
 	{
 		ulong num = (ulong)(*(long*)_This);
 		if (num != 0L)
 		{
-			HelperInternal.ki* _Ptr = (HelperInternal.ki*)num;
+			HelperInternal.InternalObject* _Ptr = (HelperInternal.InternalObject*)num;
 			DestroyInternalObject(_Ptr);
 			@delete(_Ptr, 16uL);
 		}
 	}
 
-	internal unsafe static HelperInternal.ka* GetBufferSet(std.kj* _This)
+	internal unsafe static HelperInternal.BufferSet* GetBufferSet(std.BufferSetPtr* _This)
 	{
-		return (HelperInternal.ka*)(*(long*)_This);
+		return (HelperInternal.BufferSet*)(*(long*)_This);
 	}
 
-	internal unsafe static HelperInternal.ka* GetBufferSetPointer(std.kj* _This)
+	internal unsafe static HelperInternal.BufferSet* GetBufferSetPointer(std.BufferSetPtr* _This)
 	{
-		return (HelperInternal.ka*)(*(long*)_This);
+		return (HelperInternal.BufferSet*)(*(long*)_This);
 	}
 
-	internal unsafe static void DestroyBufferSetPtr(std.kj* _This)
+	internal unsafe static void DestroyBufferSetPtr(std.BufferSetPtr* _This)
 	{
 		ulong num = (ulong)(*(long*)_This);
 		if (num != 0L)
 		{
-			HelperInternal.ka* _Ptr = (HelperInternal.ka*)num;
+			HelperInternal.BufferSet* _Ptr = (HelperInternal.BufferSet*)num;
 			DestroyBufferSet(_Ptr);
 			@delete(_Ptr, 56uL);
 		}
@@ -1432,7 +1432,7 @@ internal partial class Module1
 		return (std.kw*)_This;
 	}
 
-	internal unsafe static void DeleteInternalObject(std.kw* _This, HelperInternal.ki* _Ptr)
+	internal unsafe static void DeleteInternalObject(std.kw* _This, HelperInternal.InternalObject* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -1446,7 +1446,7 @@ internal partial class Module1
 		return (std.ky*)_This;
 	}
 
-	internal unsafe static void DeleteBufferSet(std.ky* _This, HelperInternal.ka* _Ptr)
+	internal unsafe static void DeleteBufferSet(std.ky* _This, HelperInternal.BufferSet* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -1460,7 +1460,7 @@ internal partial class Module1
 		return 384307168202282325L;
 	}
 
-	internal unsafe static void* ScalarDeleteInternalObject(HelperInternal.ki* _This, uint flags)
+	internal unsafe static void* ScalarDeleteInternalObject(HelperInternal.InternalObject* _This, uint flags)
 	{
 		DestroyInternalObject(_This);
 		if ((flags & 1) != 0)
@@ -1470,7 +1470,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void* ScalarDeleteBufferSet(HelperInternal.ka* _This, uint flags)
+	internal unsafe static void* ScalarDeleteBufferSet(HelperInternal.BufferSet* _This, uint flags)
 	{
 		DestroyBufferSet(_This);
 		if ((flags & 1) != 0)
@@ -1546,13 +1546,13 @@ internal partial class Module1
 		StringIteratorSet((std.hz*)_It, *_UIt);
 	}
 
-	internal unsafe static std.kj* ConstructBufferSetPtr(std.kj* _This, HelperInternal.ka* _Ptr)
+	internal unsafe static std.BufferSetPtr* ConstructBufferSetPtr(std.BufferSetPtr* _This, HelperInternal.BufferSet* _Ptr)
 	{
 		(*(long*)_This) = (long)_Ptr;
 		return _This;
 	}
 
-	internal unsafe static std.kj* Move(std.kj* _Arg)
+	internal unsafe static std.BufferSetPtr* Move(std.BufferSetPtr* _Arg)
 	{
 		return _Arg;
 	}
@@ -1561,24 +1561,24 @@ internal partial class Module1
 	/// Self-assignment is skipped; otherwise the source would be cleared and then the same object
 	/// destroyed by the reset.
 	/// </summary>
-	internal unsafe static std.kj* MoveAssignBufferSetPtr(std.kj* _This, std.kj* _Right)
+	internal unsafe static std.BufferSetPtr* MoveAssignBufferSetPtr(std.BufferSetPtr* _This, std.BufferSetPtr* _Right)
 	{
 		if (_This != _Right)
 		{
-			HelperInternal.ka* result = (HelperInternal.ka*)(*(long*)_Right);
+			HelperInternal.BufferSet* result = (HelperInternal.BufferSet*)(*(long*)_Right);
 			(*(long*)_Right) = 0L;
 			ResetBufferSetPtr(_This, result);
 		}
 		return _This;
 	}
 
-	internal unsafe static std.kj* ConstructBufferSetPtr(std.kj* _This)
+	internal unsafe static std.BufferSetPtr* ConstructBufferSetPtr(std.BufferSetPtr* _This)
 	{
 		(*(long*)_This) = 0L;
 		return _This;
 	}
 
-	internal unsafe static std.kh* ConstructInternalObjectPtr(std.kh* _This)
+	internal unsafe static std.InternalObjectPtr* ConstructInternalObjectPtr(std.InternalObjectPtr* _This)
 	{
 		(*(long*)_This) = 0L;
 		return _This;
@@ -1668,9 +1668,9 @@ internal partial class Module1
 		return _It;
 	}
 
-	internal unsafe static HelperInternal.ki* Exchange(HelperInternal.ki** _Val, HelperInternal.ki** _New_val)
+	internal unsafe static HelperInternal.InternalObject* Exchange(HelperInternal.InternalObject** _Val, HelperInternal.InternalObject** _New_val)
 	{
-		HelperInternal.ki* result = (HelperInternal.ki*)(*(long*)_Val);
+		HelperInternal.InternalObject* result = (HelperInternal.InternalObject*)(*(long*)_Val);
 		(*(long*)_Val) = (*(long*)_New_val);
 		return result;
 	}
@@ -1741,7 +1741,7 @@ internal partial class Module1
 		return _Count * 208;
 	}
 
-	internal unsafe static void DestroyRange(HelperInternal.ka.Buffer* _First, HelperInternal.ka.Buffer* _Last, std.kp* _Al)
+	internal unsafe static void DestroyRange(HelperInternal.BufferSet.Buffer* _First, HelperInternal.BufferSet.Buffer* _Last, std.kp* _Al)
 	{
 	}
 
@@ -1802,9 +1802,9 @@ internal partial class Module1
 	/// The new pointer is installed before the old buffer set is destroyed, mirroring the
 	/// internal-object reset.
 	/// </summary>
-	internal unsafe static void ResetBufferSetPtr(std.kj* _This, HelperInternal.ka* _Ptr)
+	internal unsafe static void ResetBufferSetPtr(std.BufferSetPtr* _This, HelperInternal.BufferSet* _Ptr)
 	{
-		HelperInternal.ka* result = (HelperInternal.ka*)(*(long*)_This);
+		HelperInternal.BufferSet* result = (HelperInternal.BufferSet*)(*(long*)_This);
 		(*(long*)_This) = (long)_Ptr;
 		if (result != null)
 		{
@@ -1819,11 +1819,11 @@ internal partial class Module1
 	/// Hands ownership to the caller and leaves the holder null, so its destructor will not free
 	/// the buffer set.
 	/// </summary>
-	internal unsafe static HelperInternal.ka* ReleaseBufferSetPtr(std.kj* _This)
+	internal unsafe static HelperInternal.BufferSet* ReleaseBufferSetPtr(std.BufferSetPtr* _This)
 	{
 		ulong result = (ulong)(*(long*)_This);
 		(*(long*)_This) = 0L;
-		return (HelperInternal.ka*)result;
+		return (HelperInternal.BufferSet*)result;
 	}
 
 	internal unsafe static std.ix* Forward(std.ix* _This)
@@ -1846,7 +1846,7 @@ internal partial class Module1
 		return 768614336404564650L;
 	}
 
-	internal unsafe static HelperInternal.ka.Buffer* Allocate(std.kp* _This, ulong _Count)
+	internal unsafe static HelperInternal.BufferSet.Buffer* Allocate(std.kp* _This, ulong _Count)
 	{
 		// The limit keeps _Count * 24 from overflowing; 768614336404564650 * 24 stays under 2^64.
 		if (_Count > 768614336404564650L)
@@ -1870,7 +1870,7 @@ internal partial class Module1
 		{
 			result = AllocateLargeBlock(num);
 		}
-		return (HelperInternal.ka.Buffer*)result;
+		return (HelperInternal.BufferSet.Buffer*)result;
 	}
 
 	internal unsafe static std.ix* GetConstAllocator(std.ji* _This)
@@ -1910,13 +1910,13 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static std.kx* ConstructPair(std.kx* _This, std._Zero_then_variadic_args_t tag, HelperInternal.ka** pointer)
+	internal unsafe static std.kx* ConstructPair(std.kx* _This, std._Zero_then_variadic_args_t tag, HelperInternal.BufferSet** pointer)
 	{
 		(*(long*)_This) = (*(long*)pointer);
 		return _This;
 	}
 
-	internal unsafe static std.kj* Forward(std.kj* _Val)
+	internal unsafe static std.BufferSetPtr* Forward(std.BufferSetPtr* _Val)
 	{
 		return _Val;
 	}
@@ -2035,16 +2035,16 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static HelperInternal.ka* Exchange(HelperInternal.ka** _Val, HelperInternal.ka** _New_val)
+	internal unsafe static HelperInternal.BufferSet* Exchange(HelperInternal.BufferSet** _Val, HelperInternal.BufferSet** _New_val)
 	{
-		HelperInternal.ka* result = (HelperInternal.ka*)(*(long*)_Val);
+		HelperInternal.BufferSet* result = (HelperInternal.BufferSet*)(*(long*)_Val);
 		(*(long*)_Val) = (*(long*)_New_val);
 		return result;
 	}
 
-	internal unsafe static HelperInternal.ka* Exchange(HelperInternal.ka** _Val, void** _New_val)
+	internal unsafe static HelperInternal.BufferSet* Exchange(HelperInternal.BufferSet** _Val, void** _New_val)
 	{
-		HelperInternal.ka* result = (HelperInternal.ka*)(*(long*)_Val);
+		HelperInternal.BufferSet* result = (HelperInternal.BufferSet*)(*(long*)_Val);
 		(*(long*)_Val) = (*(long*)_New_val);
 		return result;
 	}
@@ -2163,7 +2163,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static HelperInternal.ka** Move(HelperInternal.ka** _Arg)
+	internal unsafe static HelperInternal.BufferSet** Move(HelperInternal.BufferSet** _Arg)
 	{
 		return _Arg;
 	}
@@ -2269,12 +2269,12 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static HelperInternal.ka.Buffer* Unfancy(HelperInternal.ka.Buffer* _Ptr)
+	internal unsafe static HelperInternal.BufferSet.Buffer* Unfancy(HelperInternal.BufferSet.Buffer* _Ptr)
 	{
 		return _Ptr;
 	}
 
-	internal unsafe static void DestroyElement(std.kp* allocator, HelperInternal.ka.Buffer* _Ptr)
+	internal unsafe static void DestroyElement(std.kp* allocator, HelperInternal.BufferSet.Buffer* _Ptr)
 	{
 		DestroyBuffer(_Ptr);
 	}

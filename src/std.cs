@@ -61,9 +61,9 @@ namespace std
 	internal struct kd { }
 	internal struct ke { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct kh { }
+	internal struct InternalObjectPtr { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct kj { }
+	internal struct BufferSetPtr { }
 	internal struct km { }
 	internal struct kn { }
 	internal struct kp { }

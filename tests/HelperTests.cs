@@ -117,20 +117,20 @@ public unsafe class HelperTests
 	[Fact]
 	public void HoldersOwnTheirObject()
 	{
-		std.kh objectHolder;
+		std.InternalObjectPtr objectHolder;
 		Module1.ConstructInternalObjectPtr(&objectHolder);
-		HelperInternal.ki* internalObject = (HelperInternal.ki*)Module1.@new(16);
+		HelperInternal.InternalObject* internalObject = (HelperInternal.InternalObject*)Module1.@new(16);
 		Module1.ResetInternalObject(&objectHolder, internalObject);
-		Module1.ResetInternalObject(&objectHolder, (HelperInternal.ki*)Module1.@new(16));
-		Assert.False(*(long*)&objectHolder == 0 || *(HelperInternal.ki**)&objectHolder == internalObject);
+		Module1.ResetInternalObject(&objectHolder, (HelperInternal.InternalObject*)Module1.@new(16));
+		Assert.False(*(long*)&objectHolder == 0 || *(HelperInternal.InternalObject**)&objectHolder == internalObject);
 		Module1.DestroyInternalObjectPtr(&objectHolder);
-		Module1.DeleteInternalObject(null, (HelperInternal.ki*)Module1.@new(16));
-		Module1.ScalarDeleteInternalObject((HelperInternal.ki*)Module1.@new(16), 1);
+		Module1.DeleteInternalObject(null, (HelperInternal.InternalObject*)Module1.@new(16));
+		Module1.ScalarDeleteInternalObject((HelperInternal.InternalObject*)Module1.@new(16), 1);
 
-		std.kj source, target;
-		HelperInternal.ka* bufferSet = (HelperInternal.ka*)Module1.@new(56);
+		std.BufferSetPtr source, target;
+		HelperInternal.BufferSet* bufferSet = (HelperInternal.BufferSet*)Module1.@new(56);
 		Module1.ConstructBufferSetPtr(&source, bufferSet);
-		Module1.ConstructBufferSetPtr(&target, (HelperInternal.ka*)Module1.@new(56));
+		Module1.ConstructBufferSetPtr(&target, (HelperInternal.BufferSet*)Module1.@new(56));
 		Module1.MoveAssignBufferSetPtr(&source, &source);
 		Assert.True(Module1.GetBufferSet(&source) == bufferSet);
 		Module1.MoveAssignBufferSetPtr(&target, &source);
@@ -139,8 +139,8 @@ public unsafe class HelperTests
 		Assert.True(Module1.GetBufferSet(&target) == null);
 		Module1.ResetBufferSetPtr(&target, bufferSet);
 		Module1.DestroyBufferSetPtr(&target);
-		Module1.DeleteBufferSet(null, (HelperInternal.ka*)Module1.@new(56));
-		Module1.ScalarDeleteBufferSet((HelperInternal.ka*)Module1.@new(56), 1);
+		Module1.DeleteBufferSet(null, (HelperInternal.BufferSet*)Module1.@new(56));
+		Module1.ScalarDeleteBufferSet((HelperInternal.BufferSet*)Module1.@new(56), 1);
 		Module1.ScalarDeleteDynamicLib((HelperInternal.CDynamicLib*)Module1.@new(40), 1);
 		Module1.ScalarDeleteCameraInfo((Helper.CameraInfo*)Module1.@new(192), 1);
 		std.hr* text = (std.hr*)Module1.@new(32);
