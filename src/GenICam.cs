@@ -12,12 +12,12 @@ namespace GenApi_3_1_Basler_pylon_v5_1
 	internal struct INode { }
 	internal struct IPort { }
 	internal struct IValue { }
-	internal struct cm { }
-	internal struct fp { }
-	internal struct fq { }
-	internal struct fz { }
-	internal struct ga { }
-	internal struct gb { }
+	internal struct CNodePtr { }
+	internal struct CEnumerationPtr { }
+	internal struct CBooleanPtr { }
+	internal struct CCommandPtr { }
+	internal struct CIntegerPtr { }
+	internal struct CValuePtr { }
 	internal struct gf { }
 	internal struct jn { }
 }

@@ -141,31 +141,31 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool EnumerationPtrIsValid(GenApiLib.fp* self);
+	internal unsafe static extern bool EnumerationPtrIsValid(GenApiLib.CEnumerationPtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.IEnumeration* EnumerationPtrGet(GenApiLib.fp* self);
+	internal unsafe static extern GenApiLib.IEnumeration* EnumerationPtrGet(GenApiLib.CEnumerationPtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyEnumerationPtr(GenApiLib.fp* self);
+	internal unsafe static extern void DestroyEnumerationPtr(GenApiLib.CEnumerationPtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.fp* ConstructEnumerationPtr(GenApiLib.fp* self, GenApiLib.IBase* node);
+	internal unsafe static extern GenApiLib.CEnumerationPtr* ConstructEnumerationPtr(GenApiLib.CEnumerationPtr* self, GenApiLib.IBase* node);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.IBoolean* BooleanPtrGet(GenApiLib.fq* self);
+	internal unsafe static extern GenApiLib.IBoolean* BooleanPtrGet(GenApiLib.CBooleanPtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyBooleanPtr(GenApiLib.fq* self);
+	internal unsafe static extern void DestroyBooleanPtr(GenApiLib.CBooleanPtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.fq* ConstructBooleanPtr(GenApiLib.fq* self, GenApiLib.IBase* node);
+	internal unsafe static extern GenApiLib.CBooleanPtr* ConstructBooleanPtr(GenApiLib.CBooleanPtr* self, GenApiLib.IBase* node);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -230,48 +230,48 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool CommandPtrIsValid(GenApiLib.fz* self);
+	internal unsafe static extern bool CommandPtrIsValid(GenApiLib.CCommandPtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.ICommand* CommandPtrGet(GenApiLib.fz* self);
+	internal unsafe static extern GenApiLib.ICommand* CommandPtrGet(GenApiLib.CCommandPtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyCommandPtr(GenApiLib.fz* self);
+	internal unsafe static extern void DestroyCommandPtr(GenApiLib.CCommandPtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.fz* ConstructCommandPtr(GenApiLib.fz* self, GenApiLib.IBase* node);
+	internal unsafe static extern GenApiLib.CCommandPtr* ConstructCommandPtr(GenApiLib.CCommandPtr* self, GenApiLib.IBase* node);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.IInteger* IntegerPtrGet(GenApiLib.ga* self);
+	internal unsafe static extern GenApiLib.IInteger* IntegerPtrGet(GenApiLib.CIntegerPtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyIntegerPtr(GenApiLib.ga* self);
+	internal unsafe static extern void DestroyIntegerPtr(GenApiLib.CIntegerPtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.ga* ConstructIntegerPtr(GenApiLib.ga* self, GenApiLib.IBase* node);
+	internal unsafe static extern GenApiLib.CIntegerPtr* ConstructIntegerPtr(GenApiLib.CIntegerPtr* self, GenApiLib.IBase* node);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool ValuePtrIsValid(GenApiLib.gb* self);
+	internal unsafe static extern bool ValuePtrIsValid(GenApiLib.CValuePtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.IValue* ValuePtrGet(GenApiLib.gb* self);
+	internal unsafe static extern GenApiLib.IValue* ValuePtrGet(GenApiLib.CValuePtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyValuePtr(GenApiLib.gb* self);
+	internal unsafe static extern void DestroyValuePtr(GenApiLib.CValuePtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.gb* ConstructValuePtr(GenApiLib.gb* self, GenApiLib.IBase* node);
+	internal unsafe static extern GenApiLib.CValuePtr* ConstructValuePtr(GenApiLib.CValuePtr* self, GenApiLib.IBase* node);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -284,27 +284,27 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool NodePtrIsValid(GenApiLib.cm* self);
+	internal unsafe static extern bool NodePtrIsValid(GenApiLib.CNodePtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.INode* NodePtrGet(GenApiLib.cm* self);
+	internal unsafe static extern GenApiLib.INode* NodePtrGet(GenApiLib.CNodePtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.INode* NodePtrDereference(GenApiLib.cm* self);
+	internal unsafe static extern GenApiLib.INode* NodePtrDereference(GenApiLib.CNodePtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void AssignNodePtr(GenApiLib.cm* self, GenApiLib.IBase* node);
+	internal unsafe static extern void AssignNodePtr(GenApiLib.CNodePtr* self, GenApiLib.IBase* node);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyNodePtr(GenApiLib.cm* self);
+	internal unsafe static extern void DestroyNodePtr(GenApiLib.CNodePtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern GenApiLib.cm* ConstructNodePtr(GenApiLib.cm* self);
+	internal unsafe static extern GenApiLib.CNodePtr* ConstructNodePtr(GenApiLib.CNodePtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -436,17 +436,17 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool NodeIsReadable(GenApiLib.cm* self);
+	internal unsafe static extern bool NodeIsReadable(GenApiLib.CNodePtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool NodeIsWritable(GenApiLib.cm* self);
+	internal unsafe static extern bool NodeIsWritable(GenApiLib.CNodePtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool NodeIsAvailable(GenApiLib.cm* self);
+	internal unsafe static extern bool NodeIsAvailable(GenApiLib.CNodePtr* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
