@@ -321,29 +321,29 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern sbyte* StringCStr(std.ez* self);
+	internal unsafe static extern sbyte* StringCStr(std.basic_string* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.ez* ConstructString(std.ez* self, sbyte* text);
-
-	[SuppressUnmanagedCodeSecurity]
-	[DllImport("Module1Native")]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.ez* ConstructString(std.ez* self, std.ez* other);
+	internal unsafe static extern std.basic_string* ConstructString(std.basic_string* self, sbyte* text);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyString(std.ez* self);
+	internal unsafe static extern std.basic_string* ConstructString(std.basic_string* self, std.basic_string* other);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	internal unsafe static extern void DestroyString(std.basic_string* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.ez* AssignString(std.ez* self, std.ez* other);
+	internal unsafe static extern std.basic_string* AssignString(std.basic_string* self, std.basic_string* other);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.ez* AssignString(std.ez* self, sbyte* text);
+	internal unsafe static extern std.basic_string* AssignString(std.basic_string* self, sbyte* text);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
@@ -1176,7 +1176,7 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static std.ez* Move(std.ez* _Arg)
+	internal unsafe static std.basic_string* Move(std.basic_string* _Arg)
 	{
 		return _Arg;
 	}
@@ -1217,7 +1217,7 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static std.ez* Forward(std.ez* _Val)
+	internal unsafe static std.basic_string* Forward(std.basic_string* _Val)
 	{
 		return _Val;
 	}
@@ -1319,7 +1319,7 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static std.ez* AddressOf(std.ez* _Val)
+	internal unsafe static std.basic_string* AddressOf(std.basic_string* _Val)
 	{
 		return _Val;
 	}
@@ -1584,7 +1584,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static std.ez* Identity(std.ez* _Arg)
+	internal unsafe static std.basic_string* Identity(std.basic_string* _Arg)
 	{
 		return _Arg;
 	}
@@ -1647,7 +1647,7 @@ internal partial class Module1
 		(*(long*)_Obj) = (*(long*)_Right);
 	}
 
-	internal unsafe static void DestroyElement(std.ia* allocator, std.ez* _Ptr)
+	internal unsafe static void DestroyElement(std.ia* allocator, std.basic_string* _Ptr)
 	{
 		DestroyString(_Ptr);
 	}
@@ -1762,7 +1762,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void* ScalarDeleteString(std.ez* _This, uint flags)
+	internal unsafe static void* ScalarDeleteString(std.basic_string* _This, uint flags)
 	{
 		DestroyString(_This);
 		if ((flags & 1) != 0)
@@ -1938,7 +1938,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void ConstructElement(std.ia* allocator, std.ez* _Ptr, std.ez* source)
+	internal unsafe static void ConstructElement(std.ia* allocator, std.basic_string* _Ptr, std.basic_string* source)
 	{
 		ConstructString(_Ptr, source);
 	}

@@ -18,7 +18,7 @@ namespace std
 	internal struct ed { }
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	internal struct exception_ptr { }
-	internal struct ez { }
+	internal struct basic_string { }
 	internal struct fj
 	{
 		internal struct _Sentry_base { }

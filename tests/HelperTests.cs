@@ -145,7 +145,7 @@ public unsafe class HelperTests
 		Module1.ScalarDeleteCameraInfo((Helper.CameraInfo*)Module1.@new(192), 1);
 		std.hr* text = (std.hr*)Module1.@new(32);
 		Module1.ConstructPair(text, default(std._Zero_then_variadic_args_t));
-		Module1.ScalarDeleteString((std.ez*)text, 1);
+		Module1.ScalarDeleteString((std.basic_string*)text, 1);
 	}
 
 	[Fact]

@@ -27,8 +27,8 @@ public unsafe class PlumbingTests
 		}
 		std.hr* source = (std.hr*)storage;
 		Module1.ConstructPair(source, default(std._Zero_then_variadic_args_t));
-		std.ez* element = (std.ez*)((byte*)storage + 48);
-		Module1.ConstructElement((std.ia*)null, element, (std.ez*)source);
+		std.basic_string* element = (std.basic_string*)((byte*)storage + 48);
+		Module1.ConstructElement((std.ia*)null, element, (std.basic_string*)source);
 		Assert.Equal(((long*)source)[0], ((long*)element)[0]);
 		Assert.Equal(((long*)source)[1], ((long*)element)[1]);
 		Module1.DestroyElement((std.ia*)null, element);
