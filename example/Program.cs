@@ -35,7 +35,7 @@ internal static unsafe class Program
 		{
 			Console.WriteLine($"6. text \"{args[1]}\": {Module1.GetWideCharCount((sbyte*)text, (ulong)Encoding.UTF8.GetByteCount(args[1]))} wide characters with the terminator");
 			long iterator;
-			sbyte* position = Module1.SeekIteratorPointer(Module1.ConstructStringConstIterator((std.hg*)&iterator, (sbyte*)text, null), 1);
+			sbyte* position = Module1.SeekIteratorPointer(Module1.ConstructStringConstIterator((std.StringConstIterator*)&iterator, (sbyte*)text, null), 1);
 			Console.WriteLine($"9. string iterator moved by 1: at byte {position - (sbyte*)text} of the text, which is 0x{(byte)*position:x2}");
 		}
 		sbyte* digits = stackalloc sbyte[9];

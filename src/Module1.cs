@@ -170,27 +170,27 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool ComparePartIterators(std.fr* self, std.fr* other);
+	internal unsafe static extern bool ComparePartIterators(std.PartIterator* self, std.PartIterator* other);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.fr* AdvancePartIterator(std.fr* self);
+	internal unsafe static extern std.PartIterator* AdvancePartIterator(std.PartIterator* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern Helper.PartInfo* DereferencePartIterator(std.fr* self);
+	internal unsafe static extern Helper.PartInfo* DereferencePartIterator(std.PartIterator* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.fs* PartListBegin(std.cl* self, std.fs* result);
+	internal unsafe static extern std.PartListIterator* PartListBegin(std.PartList* self, std.PartListIterator* result);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.fs* PartListEnd(std.cl* self, std.fs* result);
+	internal unsafe static extern std.PartListIterator* PartListEnd(std.PartList* self, std.PartListIterator* result);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void ClearPartList(std.cl* self);
+	internal unsafe static extern void ClearPartList(std.PartList* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -199,33 +199,33 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.fu* AdvanceCameraIterator(std.fu* self);
+	internal unsafe static extern std.CameraListIterator* AdvanceCameraIterator(std.CameraListIterator* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern Helper.CameraInfo* DereferenceCameraIterator(std.fu* self);
+	internal unsafe static extern Helper.CameraInfo* DereferenceCameraIterator(std.CameraListIterator* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool CompareCameraIterators(std.fv* self, std.fv* other);
+	internal unsafe static extern bool CompareCameraIterators(std.CameraListConstIterator* self, std.CameraListConstIterator* other);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern ulong CameraListSize(std.fw* self);
+	internal unsafe static extern ulong CameraListSize(std.CameraVector* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.fu* CameraListBegin(std.fw* self, std.fu* result);
+	internal unsafe static extern std.CameraListIterator* CameraListBegin(std.CameraVector* self, std.CameraListIterator* result);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.fu* CameraListEnd(std.fw* self, std.fu* result);
+	internal unsafe static extern std.CameraListIterator* CameraListEnd(std.CameraVector* self, std.CameraListIterator* result);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyCameraVector(std.fw* self);
+	internal unsafe static extern void DestroyCameraVector(std.CameraVector* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -353,35 +353,35 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.fr* ConstructPartIterator(std.fr* self, Helper.PartInfo* part, std._Container_base0* container);
+	internal unsafe static extern std.PartIterator* ConstructPartIterator(std.PartIterator* self, Helper.PartInfo* part, std._Container_base0* container);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.ed* ConstructCameraIteratorBase(std.ed* self, std.hk* element, std.hl* container);
+	internal unsafe static extern std.CameraIteratorBase* ConstructCameraIteratorBase(std.CameraIteratorBase* self, std.hk* element, std.CameraVectorStorage* container);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.hy* ConstructVectorIteratorBase(std.hy* self, std.hm* element, std.hn* container);
+	internal unsafe static extern std.VectorIteratorBase* ConstructVectorIteratorBase(std.VectorIteratorBase* self, std.hm* element, std.VectorStorage* container);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.hg* AdvanceStringIterator(std.hg* self);
+	internal unsafe static extern std.StringConstIterator* AdvanceStringIterator(std.StringConstIterator* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern sbyte* DereferenceStringIterator(std.hg* self);
-
-	[SuppressUnmanagedCodeSecurity]
-	[DllImport("Module1Native")]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.hz* ConstructStringIterator(std.hz* self, sbyte* position, std._Container_base0* container);
+	internal unsafe static extern sbyte* DereferenceStringIterator(std.StringConstIterator* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyStringBuffer(std.hv._Bxty* self);
+	internal unsafe static extern std.StringIterator* ConstructStringIterator(std.StringIterator* self, sbyte* position, std._Container_base0* container);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Module1Native")]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	internal unsafe static extern void DestroyStringBuffer(std.StringStorage._Bxty* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -460,32 +460,32 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native", EntryPoint = "ConstructCameraVectorCopy")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.fw* ConstructCameraVector(std.fw* self, std.fw* other);
+	internal unsafe static extern std.CameraVector* ConstructCameraVector(std.CameraVector* self, std.CameraVector* other);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.fw* ConstructCameraVector(std.fw* self);
+	internal unsafe static extern std.CameraVector* ConstructCameraVector(std.CameraVector* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern sbyte* StringIteratorUnwrap(std.hg* self);
+	internal unsafe static extern sbyte* StringIteratorUnwrap(std.StringConstIterator* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void StringIteratorSeek(std.hz* self, long offset);
+	internal unsafe static extern void StringIteratorSeek(std.StringIterator* self, long offset);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.hn* ConstructVectorStorage(std.hn* self);
+	internal unsafe static extern std.VectorStorage* ConstructVectorStorage(std.VectorStorage* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.hv* ConstructStringStorage(std.hv* self);
+	internal unsafe static extern std.StringStorage* ConstructStringStorage(std.StringStorage* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
@@ -494,12 +494,12 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.kq* AdvanceListIterator(std.kq* self);
+	internal unsafe static extern std.ListIterator* AdvanceListIterator(std.ListIterator* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.kq* ConstructListIterator(std.kq* self, std.km* node, std.kn* container);
+	internal unsafe static extern std.ListIterator* ConstructListIterator(std.ListIterator* self, std.km* node, std.ListStorage* container);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
@@ -519,7 +519,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool CompareListIterators(std.kq* self, std.kq* other);
+	internal unsafe static extern bool CompareListIterators(std.ListIterator* self, std.ListIterator* other);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -532,12 +532,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.lq* ConstructBufferVectorStorage(std.lq* self);
+	internal unsafe static extern std.BufferVectorStorage* ConstructBufferVectorStorage(std.BufferVectorStorage* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.lc* ConstructCharStorage(std.lc* self);
+	internal unsafe static extern std.CharStorage* ConstructCharStorage(std.CharStorage* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -546,17 +546,17 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.hl* ConstructCameraVectorStorage(std.hl* self);
+	internal unsafe static extern std.CameraVectorStorage* ConstructCameraVectorStorage(std.CameraVectorStorage* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void StringIteratorSet(std.hz* self, sbyte* position);
+	internal unsafe static extern void StringIteratorSet(std.StringIterator* self, sbyte* position);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.kn* ConstructListStorage(std.kn* self);
+	internal unsafe static extern std.ListStorage* ConstructListStorage(std.ListStorage* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Module1Native")]
@@ -704,19 +704,19 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void DestroyPartList(std.cl* self);
+	internal unsafe static extern void DestroyPartList(std.PartList* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.cl* ConstructPartList(std.cl* self, std.cl* other);
+	internal unsafe static extern std.PartList* ConstructPartList(std.PartList* self, std.PartList* other);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.cl* AssignPartList(std.cl* self, std.cl* other);
+	internal unsafe static extern std.PartList* AssignPartList(std.PartList* self, std.PartList* other);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern std.cl* ConstructPartList(std.cl* self);
+	internal unsafe static extern std.PartList* ConstructPartList(std.PartList* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -744,7 +744,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void CameraGrabParts(Helper.ft* self, Helper.GrabResult* result, std.cl* parts);
+	internal unsafe static extern void CameraGrabParts(Helper.ft* self, Helper.GrabResult* result, std.PartList* parts);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -920,7 +920,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyCameraList(Helper.CameraList* _This)
 	{
-		DestroyCameraVector((std.fw*)_This);
+		DestroyCameraVector((std.CameraVector*)_This);
 	}
 
 	[SecuritySafeCritical]
@@ -993,21 +993,21 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static std.fs* ConstructPartListIterator(std.fs* _This, Helper.PartInfo* part, std._Container_base0* container)
+	internal unsafe static std.PartListIterator* ConstructPartListIterator(std.PartListIterator* _This, Helper.PartInfo* part, std._Container_base0* container)
 	{
-		ConstructPartIterator((std.fr*)_This, part, container);
+		ConstructPartIterator((std.PartIterator*)_This, part, container);
 		return _This;
 	}
 
-	internal unsafe static std.fu* ConstructCameraListIterator(std.fu* _This, std.hk* element, std.hl* container)
+	internal unsafe static std.CameraListIterator* ConstructCameraListIterator(std.CameraListIterator* _This, std.hk* element, std.CameraVectorStorage* container)
 	{
-		ConstructCameraIteratorBase((std.ed*)_This, element, container);
+		ConstructCameraIteratorBase((std.CameraIteratorBase*)_This, element, container);
 		return _This;
 	}
 
-	internal unsafe static std.gc* ConstructVectorConstIterator(std.gc* _This, std.hm* element, std.hn* container)
+	internal unsafe static std.VectorConstIterator* ConstructVectorConstIterator(std.VectorConstIterator* _This, std.hm* element, std.VectorStorage* container)
 	{
-		ConstructVectorIteratorBase((std.hy*)_This, element, container);
+		ConstructVectorIteratorBase((std.VectorIteratorBase*)_This, element, container);
 		return _This;
 	}
 
@@ -1016,32 +1016,32 @@ internal partial class Module1
 		DestroySentryBase((std.fj._Sentry_base*)_This);
 	}
 
-	internal unsafe static std.hg* ConstructStringConstIterator(std.hg* _This, sbyte* position, std._Container_base0* container)
+	internal unsafe static std.StringConstIterator* ConstructStringConstIterator(std.StringConstIterator* _This, sbyte* position, std._Container_base0* container)
 	{
-		ConstructStringIterator((std.hz*)_This, position, container);
+		ConstructStringIterator((std.StringIterator*)_This, position, container);
 		return _This;
 	}
 
-	internal unsafe static void DestroyStringPair(std.hr* _This)
+	internal unsafe static void DestroyStringPair(std.StringPair* _This)
 	{
-		DestroyStringBuffer((std.hv._Bxty*)_This);
+		DestroyStringBuffer((std.StringStorage._Bxty*)_This);
 	}
 
-	internal unsafe static std.fv* ConstructCameraListConstIterator(std.fv* _This, std.hk* element, std.hl* container)
+	internal unsafe static std.CameraListConstIterator* ConstructCameraListConstIterator(std.CameraListConstIterator* _This, std.hk* element, std.CameraVectorStorage* container)
 	{
-		ConstructCameraIteratorBase((std.ed*)_This, element, container);
+		ConstructCameraIteratorBase((std.CameraIteratorBase*)_This, element, container);
 		return _This;
 	}
 
-	internal unsafe static std.fx* ConstructVectorMutableIterator(std.fx* _This, std.hm* element, std.hn* container)
+	internal unsafe static std.VectorMutableIterator* ConstructVectorMutableIterator(std.VectorMutableIterator* _This, std.hm* element, std.VectorStorage* container)
 	{
-		ConstructVectorIteratorBase((std.hy*)_This, element, container);
+		ConstructVectorIteratorBase((std.VectorIteratorBase*)_This, element, container);
 		return _This;
 	}
 
-	internal unsafe static void DestroyStringData(std.hv* _This)
+	internal unsafe static void DestroyStringData(std.StringStorage* _This)
 	{
-		DestroyStringBuffer((std.hv._Bxty*)_This);
+		DestroyStringBuffer((std.StringStorage._Bxty*)_This);
 	}
 
 	internal unsafe static sbyte* Forward(sbyte* _Val)
@@ -1108,12 +1108,12 @@ internal partial class Module1
 		return (std.hm*)result;
 	}
 
-	internal unsafe static std.ik* GetAllocator(std.hr* _This)
+	internal unsafe static std.ik* GetAllocator(std.StringPair* _This)
 	{
 		return (std.ik*)_This;
 	}
 
-	internal unsafe static std.ik* GetConstAllocator(std.hr* _This)
+	internal unsafe static std.ik* GetConstAllocator(std.StringPair* _This)
 	{
 		return (std.ik*)_This;
 	}
@@ -1145,7 +1145,7 @@ internal partial class Module1
 		return _ltoa_s(_Value, (sbyte*)_Buffer, 9uL, _Radix);
 	}
 
-	internal unsafe static sbyte* GetIteratorPointer(std.hg* _It)
+	internal unsafe static sbyte* GetIteratorPointer(std.StringConstIterator* _It)
 	{
 		return StringIteratorUnwrap(_It);
 	}
@@ -1155,9 +1155,9 @@ internal partial class Module1
 		return (*(long*)_Last) - (*(long*)_First);
 	}
 
-	internal unsafe static sbyte* SeekIteratorPointer(std.hg* _It, long _Off)
+	internal unsafe static sbyte* SeekIteratorPointer(std.StringConstIterator* _It, long _Off)
 	{
-		StringIteratorSeek((std.hz*)_It, _Off);
+		StringIteratorSeek((std.StringIterator*)_It, _Off);
 		return StringIteratorUnwrap(_It);
 	}
 
@@ -1166,12 +1166,12 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static std.hl* Forward(std.hl* _Val)
+	internal unsafe static std.CameraVectorStorage* Forward(std.CameraVectorStorage* _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static std.hn* Forward(std.hn* _Val)
+	internal unsafe static std.VectorStorage* Forward(std.VectorStorage* _Val)
 	{
 		return _Val;
 	}
@@ -1183,7 +1183,7 @@ internal partial class Module1
 
 	internal unsafe static std.iy* ConstructPair(std.iy* _This, std._Zero_then_variadic_args_t tag)
 	{
-		ConstructVectorStorage((std.hn*)_This);
+		ConstructVectorStorage((std.VectorStorage*)_This);
 		return _This;
 	}
 
@@ -1212,7 +1212,7 @@ internal partial class Module1
 		return _Ptr;
 	}
 
-	internal unsafe static std.hv* Forward(std.hv* _Val)
+	internal unsafe static std.StringStorage* Forward(std.StringStorage* _Val)
 	{
 		return _Val;
 	}
@@ -1227,15 +1227,15 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static std.hr* ConstructPair(std.hr* _This, std._One_then_variadic_args_t tag, std.ik* allocator)
+	internal unsafe static std.StringPair* ConstructPair(std.StringPair* _This, std._One_then_variadic_args_t tag, std.ik* allocator)
 	{
-		ConstructStringStorage((std.hv*)_This);
+		ConstructStringStorage((std.StringStorage*)_This);
 		return _This;
 	}
 
-	internal unsafe static std.hr* ConstructPair(std.hr* _This, std._Zero_then_variadic_args_t tag)
+	internal unsafe static std.StringPair* ConstructPair(std.StringPair* _This, std._Zero_then_variadic_args_t tag)
 	{
-		ConstructStringStorage((std.hv*)_This);
+		ConstructStringStorage((std.StringStorage*)_This);
 		return _This;
 	}
 
@@ -1244,7 +1244,7 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static std.hg* Move(std.hg* _Arg)
+	internal unsafe static std.StringConstIterator* Move(std.StringConstIterator* _Arg)
 	{
 		return _Arg;
 	}
@@ -1274,9 +1274,9 @@ internal partial class Module1
 		(*(long*)_Obj) = (*(long*)_Right);
 	}
 
-	internal unsafe static std.hr* ConstructPairCopy(std.hr* _This, std._One_then_variadic_args_t tag, std.ik* allocator)
+	internal unsafe static std.StringPair* ConstructPairCopy(std.StringPair* _This, std._One_then_variadic_args_t tag, std.ik* allocator)
 	{
-		ConstructStringStorage((std.hv*)_This);
+		ConstructStringStorage((std.StringStorage*)_This);
 		return _This;
 	}
 
@@ -1314,7 +1314,7 @@ internal partial class Module1
 		return _Count * 48;
 	}
 
-	internal unsafe static std.hv* AddressOf(std.hv* _Val)
+	internal unsafe static std.StringStorage* AddressOf(std.StringStorage* _Val)
 	{
 		return _Val;
 	}
@@ -1335,13 +1335,13 @@ internal partial class Module1
 
 	internal unsafe static Helper.CameraList* ConstructCameraList(Helper.CameraList* _This)
 	{
-		ConstructCameraVector((std.fw*)_This);
+		ConstructCameraVector((std.CameraVector*)_This);
 		return _This;
 	}
 
 	internal unsafe static Helper.CameraList* ConstructCameraList(Helper.CameraList* _This, Helper.CameraList* other)
 	{
-		ConstructCameraVector((std.fw*)_This, (std.fw*)other);
+		ConstructCameraVector((std.CameraVector*)_This, (std.CameraVector*)other);
 		return _This;
 	}
 
@@ -1411,9 +1411,9 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static std.kd* ConstructListIteratorWrapper(std.kd* _This, std.km* node, std.kn* container)
+	internal unsafe static std.ListIteratorWrapper* ConstructListIteratorWrapper(std.ListIteratorWrapper* _This, std.km* node, std.ListStorage* container)
 	{
-		ConstructListIterator((std.kq*)_This, node, container);
+		ConstructListIterator((std.ListIterator*)_This, node, container);
 		return _This;
 	}
 
@@ -1537,13 +1537,13 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void VerifyRange(std.hg* _First, std.hg* _Last)
+	internal unsafe static void VerifyRange(std.StringConstIterator* _First, std.StringConstIterator* _Last)
 	{
 	}
 
-	internal unsafe static void SetStringIterator(std.hg* _It, sbyte** _UIt)
+	internal unsafe static void SetStringIterator(std.StringConstIterator* _It, sbyte** _UIt)
 	{
-		StringIteratorSet((std.hz*)_It, *_UIt);
+		StringIteratorSet((std.StringIterator*)_It, *_UIt);
 	}
 
 	internal unsafe static std.BufferSetPtr* ConstructBufferSetPtr(std.BufferSetPtr* _This, HelperInternal.BufferSet* _Ptr)
@@ -1659,11 +1659,11 @@ internal partial class Module1
 
 	internal unsafe static std.lg* ConstructPair(std.lg* _This, std._One_then_variadic_args_t tag, std.ik* allocator)
 	{
-		ConstructCharStorage((std.lc*)_This);
+		ConstructCharStorage((std.CharStorage*)_This);
 		return _This;
 	}
 
-	internal unsafe static std.kq* Unwrap(std.kq* _It)
+	internal unsafe static std.ListIterator* Unwrap(std.ListIterator* _It)
 	{
 		return _It;
 	}
@@ -1682,13 +1682,13 @@ internal partial class Module1
 
 	internal unsafe static std.ji* ConstructPair(std.ji* _This, std._One_then_variadic_args_t tag, std.ix* allocator)
 	{
-		ConstructCameraVectorStorage((std.hl*)_This);
+		ConstructCameraVectorStorage((std.CameraVectorStorage*)_This);
 		return _This;
 	}
 
 	internal unsafe static std.ji* ConstructPair(std.ji* _This, std._Zero_then_variadic_args_t tag)
 	{
-		ConstructCameraVectorStorage((std.hl*)_This);
+		ConstructCameraVectorStorage((std.CameraVectorStorage*)_This);
 		return _This;
 	}
 
@@ -1699,11 +1699,11 @@ internal partial class Module1
 
 	internal unsafe static std.lh* ConstructPair(std.lh* _This, std._One_then_variadic_args_t tag, std.kp* allocator)
 	{
-		ConstructBufferVectorStorage((std.lq*)_This);
+		ConstructBufferVectorStorage((std.BufferVectorStorage*)_This);
 		return _This;
 	}
 
-	internal unsafe static std.kn* Forward(std.kn* _Val)
+	internal unsafe static std.ListStorage* Forward(std.ListStorage* _Val)
 	{
 		return _Val;
 	}
@@ -1724,7 +1724,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static std.kn* AddressOf(std.kn* _Val)
+	internal unsafe static std.ListStorage* AddressOf(std.ListStorage* _Val)
 	{
 		return _Val;
 	}
@@ -1965,7 +1965,7 @@ internal partial class Module1
 
 	internal unsafe static std.lu* ConstructPair(std.lu* _This, std._One_then_variadic_args_t tag, std.lr* comparer, std._One_then_variadic_args_t* innerTag, std.kr* allocator)
 	{
-		ConstructListStorage((std.kn*)_This);
+		ConstructListStorage((std.ListStorage*)_This);
 		return _This;
 	}
 
@@ -1976,7 +1976,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void VerifyRange(std.kq* _First, std.kq* _Last)
+	internal unsafe static void VerifyRange(std.ListIterator* _First, std.ListIterator* _Last)
 	{
 	}
 
@@ -2031,7 +2031,7 @@ internal partial class Module1
 
 	internal unsafe static std.lg* ConstructPair(std.lg* _This, std._Zero_then_variadic_args_t tag)
 	{
-		ConstructCharStorage((std.lc*)_This);
+		ConstructCharStorage((std.CharStorage*)_This);
 		return _This;
 	}
 
@@ -2056,7 +2056,7 @@ internal partial class Module1
 
 	internal unsafe static std.lu* ConstructPair(std.lu* _This, std._One_then_variadic_args_t tag, std.lr* comparer, std._Zero_then_variadic_args_t* innerTag)
 	{
-		ConstructListStorage((std.kn*)_This);
+		ConstructListStorage((std.ListStorage*)_This);
 		return _This;
 	}
 
@@ -2128,13 +2128,13 @@ internal partial class Module1
 
 	internal unsafe static std.ld* ConstructPair(std.ld* _This, std._One_then_variadic_args_t tag, std.kr* allocator)
 	{
-		ConstructListStorage((std.kn*)_This);
+		ConstructListStorage((std.ListStorage*)_This);
 		return _This;
 	}
 
 	internal unsafe static std.ld* ConstructPair(std.ld* _This, std._Zero_then_variadic_args_t tag)
 	{
-		ConstructListStorage((std.kn*)_This);
+		ConstructListStorage((std.ListStorage*)_This);
 		return _This;
 	}
 
@@ -2148,7 +2148,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static std.kd* Move(std.kd* _Arg)
+	internal unsafe static std.ListIteratorWrapper* Move(std.ListIteratorWrapper* _Arg)
 	{
 		return _Arg;
 	}

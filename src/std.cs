@@ -14,8 +14,8 @@ namespace std
 	internal struct _Iterator_base12 { }
 	internal struct _One_then_variadic_args_t { }
 	internal struct _Zero_then_variadic_args_t { }
-	internal struct cl { }
-	internal struct ed { }
+	internal struct PartList { }
+	internal struct CameraIteratorBase { }
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	internal struct exception_ptr { }
 	internal struct basic_string { }
@@ -25,27 +25,27 @@ namespace std
 		internal struct sentry { }
 	}
 	internal struct fm { }
-	internal struct fr { }
-	internal struct fs { }
-	internal struct fu { }
-	internal struct fv { }
-	internal struct fw { }
-	internal struct fx { }
-	internal struct gc { }
+	internal struct PartIterator { }
+	internal struct PartListIterator { }
+	internal struct CameraListIterator { }
+	internal struct CameraListConstIterator { }
+	internal struct CameraVector { }
+	internal struct VectorMutableIterator { }
+	internal struct VectorConstIterator { }
 	internal struct gd { }
 	internal struct gl { }
-	internal struct hg { }
+	internal struct StringConstIterator { }
 	internal struct hk { }
-	internal struct hl { }
+	internal struct CameraVectorStorage { }
 	internal struct hm { }
-	internal struct hn { }
-	internal struct hr { }
-	internal struct hv
+	internal struct VectorStorage { }
+	internal struct StringPair { }
+	internal struct StringStorage
 	{
 		internal struct _Bxty { }
 	}
-	internal struct hy { }
-	internal struct hz { }
+	internal struct VectorIteratorBase { }
+	internal struct StringIterator { }
 	internal struct ia { }
 	internal struct ik { }
 	internal struct iw { }
@@ -58,16 +58,16 @@ namespace std
 	internal struct jx { }
 	internal struct kb { }
 	internal struct kc { }
-	internal struct kd { }
+	internal struct ListIteratorWrapper { }
 	internal struct ke { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	internal struct InternalObjectPtr { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	internal struct BufferSetPtr { }
 	internal struct km { }
-	internal struct kn { }
+	internal struct ListStorage { }
 	internal struct kp { }
-	internal struct kq { }
+	internal struct ListIterator { }
 	internal struct kr { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	internal struct kv { }
@@ -75,7 +75,7 @@ namespace std
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	internal struct kx { }
 	internal struct ky { }
-	internal struct lc { }
+	internal struct CharStorage { }
 	internal struct ld { }
 	internal struct lg { }
 	internal struct lh { }
@@ -83,7 +83,7 @@ namespace std
 	internal struct lm { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	internal struct lp { }
-	internal struct lq { }
+	internal struct BufferVectorStorage { }
 	internal struct lr { }
 	internal struct lu { }
 	internal struct lx { }

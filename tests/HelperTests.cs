@@ -143,7 +143,7 @@ public unsafe class HelperTests
 		Module1.ScalarDeleteBufferSet((HelperInternal.BufferSet*)Module1.@new(56), 1);
 		Module1.ScalarDeleteDynamicLib((HelperInternal.CDynamicLib*)Module1.@new(40), 1);
 		Module1.ScalarDeleteCameraInfo((Helper.CameraInfo*)Module1.@new(192), 1);
-		std.hr* text = (std.hr*)Module1.@new(32);
+		std.StringPair* text = (std.StringPair*)Module1.@new(32);
 		Module1.ConstructPair(text, default(std._Zero_then_variadic_args_t));
 		Module1.ScalarDeleteString((std.basic_string*)text, 1);
 	}

@@ -8,7 +8,7 @@ public unsafe class PlumbingTests
 	{
 		sbyte* text = stackalloc sbyte[8];
 		long storage;
-		std.hg* iterator = Module1.ConstructStringConstIterator((std.hg*)&storage, text, null);
+		std.StringConstIterator* iterator = Module1.ConstructStringConstIterator((std.StringConstIterator*)&storage, text, null);
 		Assert.True(Module1.GetIteratorPointer(iterator) == text);
 		Assert.True(Module1.SeekIteratorPointer(iterator, 3) == text + 3);
 		sbyte* position = text + 5;
@@ -25,14 +25,14 @@ public unsafe class PlumbingTests
 		{
 			((byte*)storage)[i] = 0xAB;
 		}
-		std.hr* source = (std.hr*)storage;
+		std.StringPair* source = (std.StringPair*)storage;
 		Module1.ConstructPair(source, default(std._Zero_then_variadic_args_t));
 		std.basic_string* element = (std.basic_string*)((byte*)storage + 48);
 		Module1.ConstructElement((std.ia*)null, element, (std.basic_string*)source);
 		Assert.Equal(((long*)source)[0], ((long*)element)[0]);
 		Assert.Equal(((long*)source)[1], ((long*)element)[1]);
 		Module1.DestroyElement((std.ia*)null, element);
-		Module1.DestroyStringData((std.hv*)source);
+		Module1.DestroyStringData((std.StringStorage*)source);
 		Module1.delete(storage, 96);
 
 		Helper.CameraList* lists = (Helper.CameraList*)Module1.Allocate((std.ix*)null, 1);
