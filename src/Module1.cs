@@ -988,7 +988,7 @@ internal partial class Module1
 	{
 		// Sizes above long.MaxValue would overflow when doubled, so they saturate to
 		// ulong.MaxValue and the allocation fails instead of wrapping to a small buffer.
-		ulong num = ((_size > 9223372036854775807L) ? ulong.MaxValue : (_size * 2));
+		ulong num = ((_size > long.MaxValue) ? ulong.MaxValue : (_size * 2));
 		(*(long*)_This) = (long)AllocateMemory(num);
 		return _This;
 	}
@@ -1256,9 +1256,9 @@ internal partial class Module1
 
 	internal unsafe static void Swap(ulong* _Left, ulong* _Right)
 	{
-		ulong result = (ulong)(*(long*)_Left);
-		(*(long*)_Left) = (*(long*)_Right);
-		(*(long*)_Right) = (long)result;
+		ulong result = *_Left;
+		*_Left = *_Right;
+		*_Right = result;
 	}
 
 	internal unsafe static void DestroyPointer(sbyte** _Obj)
@@ -1370,7 +1370,7 @@ internal partial class Module1
 		{
 			DestroyInternalObject(result);
 			// The 16-byte size must match the size used when the object was allocated.
-			@delete(result, 16ul);
+			delete(result, 16uL);
 		}
 	}
 
@@ -1381,7 +1381,7 @@ internal partial class Module1
 		{
 			HelperInternal.InternalObject* _Ptr = (HelperInternal.InternalObject*)num;
 			DestroyInternalObject(_Ptr);
-			@delete(_Ptr, 16uL);
+			delete(_Ptr, 16uL);
 		}
 	}
 
@@ -1402,7 +1402,7 @@ internal partial class Module1
 		{
 			HelperInternal.BufferSet* _Ptr = (HelperInternal.BufferSet*)num;
 			DestroyBufferSet(_Ptr);
-			@delete(_Ptr, 56uL);
+			delete(_Ptr, 56uL);
 		}
 	}
 
@@ -1437,7 +1437,7 @@ internal partial class Module1
 		if (_Ptr != null)
 		{
 			DestroyInternalObject(_Ptr);
-			@delete(_Ptr, 16uL);
+			delete(_Ptr, 16uL);
 		}
 	}
 
@@ -1451,7 +1451,7 @@ internal partial class Module1
 		if (_Ptr != null)
 		{
 			DestroyBufferSet(_Ptr);
-			@delete(_Ptr, 56uL);
+			delete(_Ptr, 56uL);
 		}
 	}
 
@@ -1811,7 +1811,7 @@ internal partial class Module1
 			DestroyBufferSet(result);
 			// The 56-byte size must match the buffer-set allocation size used throughout this
 			// file.
-			@delete(result, 56ul);
+			delete(result, 56uL);
 		}
 	}
 
@@ -2358,19 +2358,10 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasPendingInitialization()
 	{
-		int result;
 		// Initialization is pending if either the per-domain or the per-process stage has been
 		// requested but not completed, the latter only while native startup is still
 		// uninitialized.
-		if ((IsDomainStageRequested() && !domainStageInitialized) || (IsProcessStageRequested() && !processStageInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return (byte)result != 0;
+		return (IsDomainStageRequested() && !domainStageInitialized) || (IsProcessStageRequested() && !processStageInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -2614,7 +2605,7 @@ internal partial class Module1
 		if (lockHandle != null)
 		{
 			IntPtr target = new IntPtr(lockHandle);
-			return (ValueType)GCHandle.FromIntPtr(target);
+			return GCHandle.FromIntPtr(target);
 		}
 		return null;
 	}
@@ -2632,16 +2623,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLockCreated()
 	{
-		int result;
-		if (GetLockObject() == null)
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return (byte)result != 0;
+		return GetLockObject() != null;
 	}
 
 	[SecurityCritical]
@@ -2655,14 +2637,14 @@ internal partial class Module1
 			SetLockObject(new object());
 			lockRefCount = 0;
 		}
-		lockRefCount = lockRefCount + 1;
+		lockRefCount++;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal static void RemoveLockReference()
 	{
-		lockRefCount = lockRefCount + -1;
+		lockRefCount--;
 		// The lock is released when the last reference goes; references and releases must pair up.
 		if (lockRefCount == 0)
 		{
@@ -2734,15 +2716,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (CreateLock() == flag)
+		if (CreateLock())
 		{
 			// 256 bytes hold 32 eight-byte function pointers, matching the list size of 32
 			// recorded below.
-			System.IntPtr intPtr = Marshal.AllocHGlobal(256);
+			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			// The stored start pointer is encoded and must be decoded before use.
-			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_m = EncodePointer(intPtr.ToPointer());
 			// An empty exit list has its end equal to its start.
 			__onexitend_m = __onexitbegin_m;
 			__exit_list_size_m = 32uL;
@@ -2755,13 +2736,12 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (CreateLock() == flag)
+		if (CreateLock())
 		{
-			System.IntPtr intPtr = Marshal.AllocHGlobal(256);
+			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			// Same 256-byte, 32-entry layout as the process-wide list, kept per application
 			// domain.
-			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_app_domain = EncodePointer(intPtr.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32uL;
 		}
