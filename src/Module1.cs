@@ -2487,10 +2487,6 @@ internal partial class Module1
 			// exception is lost.
 			ThrowNestedModuleLoadException(innerException, nestedException);
 		}
-		catch
-		{
-			ThrowNestedModuleLoadException(innerException, null);
-		}
 	}
 
 	[SecurityCritical]
@@ -2542,14 +2538,6 @@ internal partial class Module1
 			// The stage message set before the failure becomes the load exception text.
 			string errorMessage = GetStringRootTarget((StringRoot*)_This);
 			ThrowModuleLoadException(errorMessage, innerException);
-		}
-		catch
-		{
-			if (flag)
-			{
-				Cleanup(_This, null);
-			}
-			ThrowModuleLoadException(GetStringRootTarget((StringRoot*)_This), null);
 		}
 	}
 
