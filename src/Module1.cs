@@ -861,14 +861,14 @@ internal partial class Module1
 		}
 		// Passing a null destination and zero size asks only for the required wide-character
 		// count; nothing is written.
-		ulong num = (ulong)MultiByteToWideChar(3u, 0u, _str, (int)_count, null, 0);
-		if (num == 0L && _count != 0L)
+		ulong wideCount = (ulong)MultiByteToWideChar(3u, 0u, _str, (int)_count, null, 0);
+		if (wideCount == 0L && _count != 0L)
 		{
 			throw new ArgumentException("Conversion from MultiByte to WideChar failed.  Please check the content of the string and/or locale settings.");
 		}
 		// The extra one reserves room for the terminating wide null, so a 5-character input
 		// reports 6.
-		return num + 1;
+		return wideCount + 1;
 	}
 
 	internal unsafe static void InitializeNativeGlobal()
@@ -988,8 +988,8 @@ internal partial class Module1
 	{
 		// Sizes above long.MaxValue would overflow when doubled, so they saturate to
 		// ulong.MaxValue and the allocation fails instead of wrapping to a small buffer.
-		ulong num = ((_size > long.MaxValue) ? ulong.MaxValue : (_size * 2));
-		(*(long*)_This) = (long)AllocateMemory(num);
+		ulong bytes = ((_size > long.MaxValue) ? ulong.MaxValue : (_size * 2));
+		(*(long*)_This) = (long)AllocateMemory(bytes);
 		return _This;
 	}
 
@@ -1086,15 +1086,15 @@ internal partial class Module1
 		{
 			ThrowBadArrayNewLength();
 		}
-		ulong num = _Count * 48;
+		ulong bytes = _Count * 48;
 		void* result;
 		// Blocks of 4096 bytes or more go through AllocateLargeBlock, smaller ones through plain new; a zero
 		// count allocates nothing and yields null.
-		if (num < 4096)
+		if (bytes < 4096)
 		{
-			if (num != 0L)
+			if (bytes != 0L)
 			{
-				result = @new(num);
+				result = @new(bytes);
 			}
 			else
 			{
@@ -1103,7 +1103,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = AllocateLargeBlock(num);
+			result = AllocateLargeBlock(bytes);
 		}
 		return (std.hm*)result;
 	}
@@ -1364,22 +1364,22 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ResetInternalObject(std.InternalObjectPtr* _This, HelperInternal.InternalObject* _Ptr)
 	{
-		HelperInternal.InternalObject* result = (HelperInternal.InternalObject*)(*(long*)_This);
+		HelperInternal.InternalObject* old = (HelperInternal.InternalObject*)(*(long*)_This);
 		(*(long*)_This) = (long)_Ptr;
-		if (result != null)
+		if (old != null)
 		{
-			DestroyInternalObject(result);
+			DestroyInternalObject(old);
 			// The 16-byte size must match the size used when the object was allocated.
-			delete(result, 16uL);
+			delete(old, 16uL);
 		}
 	}
 
 	internal unsafe static void DestroyInternalObjectPtr(std.InternalObjectPtr* _This)
 	{
-		ulong num = (ulong)(*(long*)_This);
-		if (num != 0L)
+		ulong pointer = (ulong)(*(long*)_This);
+		if (pointer != 0L)
 		{
-			HelperInternal.InternalObject* _Ptr = (HelperInternal.InternalObject*)num;
+			HelperInternal.InternalObject* _Ptr = (HelperInternal.InternalObject*)pointer;
 			DestroyInternalObject(_Ptr);
 			delete(_Ptr, 16uL);
 		}
@@ -1397,10 +1397,10 @@ internal partial class Module1
 
 	internal unsafe static void DestroyBufferSetPtr(std.BufferSetPtr* _This)
 	{
-		ulong num = (ulong)(*(long*)_This);
-		if (num != 0L)
+		ulong pointer = (ulong)(*(long*)_This);
+		if (pointer != 0L)
 		{
-			HelperInternal.BufferSet* _Ptr = (HelperInternal.BufferSet*)num;
+			HelperInternal.BufferSet* _Ptr = (HelperInternal.BufferSet*)pointer;
 			DestroyBufferSet(_Ptr);
 			delete(_Ptr, 56uL);
 		}
@@ -1497,13 +1497,13 @@ internal partial class Module1
 		{
 			ThrowBadArrayNewLength();
 		}
-		ulong num = _Count * 208;
+		ulong bytes = _Count * 208;
 		void* result;
-		if (num < 4096)
+		if (bytes < 4096)
 		{
-			if (num != 0L)
+			if (bytes != 0L)
 			{
-				result = @new(num);
+				result = @new(bytes);
 			}
 			else
 			{
@@ -1512,7 +1512,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = AllocateLargeBlock(num);
+			result = AllocateLargeBlock(bytes);
 		}
 		return (std.hk*)result;
 	}
@@ -1565,9 +1565,9 @@ internal partial class Module1
 	{
 		if (_This != _Right)
 		{
-			HelperInternal.BufferSet* result = (HelperInternal.BufferSet*)(*(long*)_Right);
+			HelperInternal.BufferSet* moved = (HelperInternal.BufferSet*)(*(long*)_Right);
 			(*(long*)_Right) = 0L;
-			ResetBufferSetPtr(_This, result);
+			ResetBufferSetPtr(_This, moved);
 		}
 		return _This;
 	}
@@ -1774,19 +1774,19 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseHandle(std.lm* _This)
 	{
-		ulong num = (ulong)(*(long*)_This);
-		if (num != 0L)
+		ulong pointer = (ulong)(*(long*)_This);
+		if (pointer != 0L)
 		{
-			ReleaseStdObject((std.kb*)num);
+			ReleaseStdObject((std.kb*)pointer);
 		}
 	}
 
 	internal unsafe static void ReleaseHandle(std.lp* _This)
 	{
-		ulong num = (ulong)(*(long*)_This);
-		if (num != 0L)
+		ulong pointer = (ulong)(*(long*)_This);
+		if (pointer != 0L)
 		{
-			ReleaseStdHandle((std.kc*)num);
+			ReleaseStdHandle((std.kc*)pointer);
 		}
 	}
 
@@ -1804,14 +1804,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ResetBufferSetPtr(std.BufferSetPtr* _This, HelperInternal.BufferSet* _Ptr)
 	{
-		HelperInternal.BufferSet* result = (HelperInternal.BufferSet*)(*(long*)_This);
+		HelperInternal.BufferSet* old = (HelperInternal.BufferSet*)(*(long*)_This);
 		(*(long*)_This) = (long)_Ptr;
-		if (result != null)
+		if (old != null)
 		{
-			DestroyBufferSet(result);
+			DestroyBufferSet(old);
 			// The 56-byte size must match the buffer-set allocation size used throughout this
 			// file.
-			delete(result, 56uL);
+			delete(old, 56uL);
 		}
 	}
 
@@ -1853,13 +1853,13 @@ internal partial class Module1
 		{
 			ThrowBadArrayNewLength();
 		}
-		ulong num = _Count * 24;
+		ulong bytes = _Count * 24;
 		void* result;
-		if (num < 4096)
+		if (bytes < 4096)
 		{
-			if (num != 0L)
+			if (bytes != 0L)
 			{
-				result = @new(num);
+				result = @new(bytes);
 			}
 			else
 			{
@@ -1868,7 +1868,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = AllocateLargeBlock(num);
+			result = AllocateLargeBlock(bytes);
 		}
 		return (HelperInternal.BufferSet.Buffer*)result;
 	}
@@ -2096,13 +2096,13 @@ internal partial class Module1
 		{
 			ThrowBadArrayNewLength();
 		}
-		ulong num = _Count * 40;
+		ulong bytes = _Count * 40;
 		void* result;
-		if (num < 4096)
+		if (bytes < 4096)
 		{
-			if (num != 0L)
+			if (bytes != 0L)
 			{
-				result = @new(num);
+				result = @new(bytes);
 			}
 			else
 			{
@@ -2111,7 +2111,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = AllocateLargeBlock(num);
+			result = AllocateLargeBlock(bytes);
 		}
 		return (std.km*)result;
 	}
@@ -2339,8 +2339,8 @@ internal partial class Module1
 	{
 		// Reasons 0 and 1 mean the native DLL entry point is still running, when managed code must
 		// not run.
-		uint num = __scrt_native_dllmain_reason;
-		if (num == 0 || num == 1)
+		uint reason = __scrt_native_dllmain_reason;
+		if (reason == 0 || reason == 1)
 		{
 			return false;
 		}
@@ -2456,9 +2456,9 @@ internal partial class Module1
 		{
 			// The decrement result is read before the callbacks run so only the last domain to
 			// unload triggers the process-wide teardown.
-			bool flag = Interlocked.Decrement(ref domainRefCount) == 0;
+			bool lastReference = Interlocked.Decrement(ref domainRefCount) == 0;
 			RunAppExitCallback();
-			if (flag)
+			if (lastReference)
 			{
 				UninitializeProcess();
 			}
@@ -2474,9 +2474,9 @@ internal partial class Module1
 		{
 			// Undoes the count taken in Initialize; only the final reference runs the process-wide
 			// teardown.
-			bool flag = Interlocked.Decrement(ref domainRefCount) == 0;
+			bool lastReference = Interlocked.Decrement(ref domainRefCount) == 0;
 			RunAppExitCallback();
-			if (flag)
+			if (lastReference)
 			{
 				UninitializeProcess();
 			}
@@ -2509,7 +2509,7 @@ internal partial class Module1
 	{
 		// Records whether the reference count was taken, so cleanup only undoes an increment that
 		// really happened.
-		bool flag = false;
+		bool counted = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
@@ -2525,13 +2525,13 @@ internal partial class Module1
 			finally
 			{
 				Interlocked.Increment(ref domainRefCount);
-				flag = true;
+				counted = true;
 			}
 			InitializeStages(_This);
 		}
 		catch (Exception innerException)
 		{
-			if (flag)
+			if (counted)
 			{
 				Cleanup(_This, innerException);
 			}
