@@ -2429,7 +2429,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int UninitializeDefaultDomain(void* cookie)
 	{
-		// Per-domain exit callbacks run before the native runtime is torn down, so they can still
+		// The process-wide exit callbacks run before the native runtime is torn down, so they can still
 		// use native state.
 		_exit_callback();
 		domainStageInitialized = false;
